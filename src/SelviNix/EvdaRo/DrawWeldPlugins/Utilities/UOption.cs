@@ -3,10 +3,6 @@ using System.Drawing;
 using Tekla.Structures.Drawing;
 using Tekla.Structures.Model;
 
-using SelviNix.EvdaRo.DrawWeldPlugins.Utilities.Drawing;
-
-using Marksheet = Tekla.Structures.Model.UI.Marksheet;
-
 namespace SelviNix.EvdaRo.DrawWeldPlugins.Utilities
 {
     /// <summary>
