@@ -1,7 +1,10 @@
 using System;
+using System.Configuration;
 using System.Drawing;
 using System.Windows.Forms;
 using SelviNix.Controls;
+using SelviNix.EvdaRo;
+using SelviNix.EvdaRo.RenumDrawings;
 
 namespace SelviNix
 {
@@ -13,16 +16,26 @@ namespace SelviNix
         static readonly string[] Verbs =
         {
             "controls                      пример элементов управления",
+            "renum                         нумератор чертежей",
         };
 
         [STAThread]
         static int Main(string[] args)
         {
             Language.Init();
+            KeepSettings(Properties.Settings.Default);
+            KeepSettings(RDS.Default);
             switch (args.Length > 0 ? args[0] : "")
             {
                 case "controls":
                     Application.Run(ControlsForm());
+                    return 0;
+                case "renum":
+                    RenumDrawingComponent rdc = new RenumDrawingComponent() { Dock = DockStyle.Fill };
+                    if (!new RenumDrawingsPluginSetup().Setup(rdc)) return 1;
+                    Form form = new Form() { Text = "Нумератор чертежей", Size = new Size(640, 500) };
+                    form.Controls.Add(rdc);
+                    Application.Run(form);
                     return 0;
                 default:
                     Console.WriteLine("SelviNix <verb> [arguments]");
@@ -30,6 +43,16 @@ namespace SelviNix
                         Console.WriteLine("  " + verb);
                     return 1;
             }
+        }
+
+        /// <summary>
+        /// Mono сохраняет не изменённые настройки пустыми значениями: все настройки помечаются
+        /// изменёнными, чтобы Save записал их текущие значения.
+        /// </summary>
+        static void KeepSettings(ApplicationSettingsBase settings)
+        {
+            foreach (SettingsProperty property in settings.Properties)
+                settings[property.Name] = settings[property.Name];
         }
 
         /// <summary>

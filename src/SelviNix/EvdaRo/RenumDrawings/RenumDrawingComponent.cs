@@ -28,7 +28,7 @@ namespace SelviNix.EvdaRo.RenumDrawings
             // Any language other than Russian switches the UI culture to English before
             // InitializeComponent, so the resource manager loads the English strings for every
             // control.
-            if (Language.Current != Language.LanguageType.Ru)
+            if (Language.Current != Language.Type.RUS)
             {
                 // Установка английского языка интерфейса
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo("en");

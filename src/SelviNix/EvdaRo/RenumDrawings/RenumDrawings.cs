@@ -8,7 +8,6 @@ using Tekla.Structures.Model;
 
 using TSM = Tekla.Structures.Model;
 
-using SelviNix.EvdaRo.RenumDrawings.Utilities;
 using Tekla.Structures.Model.UI;
 
 

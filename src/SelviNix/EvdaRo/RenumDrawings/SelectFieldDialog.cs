@@ -26,7 +26,7 @@ namespace SelviNix.EvdaRo.RenumDrawings
         {
             // The UI culture must be switched before InitializeComponent, because the resource
             // manager picks the caption language when it applies resources.
-            if (Language.Current != CurrentLanguage.ru)
+            if (Language.Current != Language.Type.RUS)
             {
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo("en");
             }
