@@ -17,6 +17,8 @@ namespace SelviNix
         {
             "controls                      пример элементов управления",
             "renum                         нумератор чертежей",
+            "modelplugin <name>            запуск плагина модели макросом",
+            "drawingplugin <name>          запуск плагина чертежа макросом",
         };
 
         [STAThread]
@@ -36,6 +38,12 @@ namespace SelviNix
                     Form form = new Form() { Text = "Нумератор чертежей", Size = new Size(640, 500) };
                     form.Controls.Add(rdc);
                     Application.Run(form);
+                    return 0;
+                case "modelplugin" when args.Length > 1:
+                    RunMacro.ModelPlugin(args[1]);
+                    return 0;
+                case "drawingplugin" when args.Length > 1:
+                    RunMacro.DrawingPlugin(args[1]);
                     return 0;
                 default:
                     Console.WriteLine("SelviNix <verb> [arguments]");

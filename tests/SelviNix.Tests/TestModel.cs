@@ -16,8 +16,12 @@ namespace SelviNix.Tests
         public TestModel(string xml = null)
         {
             Folder = Path.Combine(Path.GetTempPath(), "selvinix-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Folder);
-            File.WriteAllText(FileName, xml ?? File.ReadAllText(Path.Combine(Root, "stubs/Tekla.Structures/ExampleModel/model.xml")));
+            string example = Path.Combine(Root, "stubs/Tekla.Structures/ExampleModel");
+            foreach (string dir in Directory.GetDirectories(example, "*", SearchOption.AllDirectories))
+                Directory.CreateDirectory(dir.Replace(example, Folder));
+            foreach (string file in Directory.GetFiles(example, "*", SearchOption.AllDirectories))
+                File.Copy(file, file.Replace(example, Folder));
+            if (xml != null) File.WriteAllText(FileName, xml);
             Environment.SetEnvironmentVariable("STANDIN_MODEL", FileName);
             Environment.SetEnvironmentVariable("STANDIN_PICKS", null);
             Console.SetOut(_Lines);
