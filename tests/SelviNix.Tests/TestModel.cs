@@ -16,6 +16,7 @@ namespace SelviNix.Tests
         public TestModel(string xml = null)
         {
             Folder = Path.Combine(Path.GetTempPath(), "selvinix-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Folder);
             string example = Path.Combine(Root, "stubs/Tekla.Structures/ExampleModel");
             foreach (string dir in Directory.GetDirectories(example, "*", SearchOption.AllDirectories))
                 Directory.CreateDirectory(dir.Replace(example, Folder));
