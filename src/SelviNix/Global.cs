@@ -121,5 +121,10 @@ namespace SelviNix
         public static void LoadAssembly()
         { 
         }
+
+        public static void ShowError(string message)
+        {
+            System.Windows.Forms.MessageBox.Show(message, MessageErr.Ошибка.Get(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+        }
     }
 }

@@ -1,9 +1,12 @@
 using System;
 using System.Configuration;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using SelviNix.Controls;
 using SelviNix.EvdaRo;
+using SelviNix.EvdaRo.DrawWeldPlugins.Utilities;
+using SelviNix.EvdaRo.DrawWeldSection;
 using SelviNix.EvdaRo.RenumDrawings;
 
 namespace SelviNix
@@ -17,6 +20,9 @@ namespace SelviNix
         {
             "controls                      пример элементов управления",
             "renum                         нумератор чертежей",
+            "weld <WeldAction> [<WeldLineType>]   знаки шва по линии, окружности, дуге; обрыв (waLBT1, waLBT2)",
+            "weldtext <текст> <True|False> <высота>   текст (в рамке) в указанных точках",
+            "weldsection <DrawWeldSectionType>    разрез сварного шва",
         };
 
         [STAThread]
@@ -37,6 +43,16 @@ namespace SelviNix
                     form.Controls.Add(rdc);
                     Application.Run(form);
                     return 0;
+                case "weld":
+                    if (args.Length > 2) Global.WeldLine = (WeldLineType)Enum.Parse(typeof(WeldLineType), args[2]);
+                    Global.Runner.Run((WeldAction)Enum.Parse(typeof(WeldAction), args[1]), WeldSettings());
+                    return 0;
+                case "weldtext":
+                    Global.Runner.InsertText(args[1], bool.Parse(args[2]), double.Parse(args[3], CultureInfo.InvariantCulture));
+                    return 0;
+                case "weldsection":
+                    new DrawWeldSection().Run((DrawWeldSectionType)Enum.Parse(typeof(DrawWeldSectionType), args[1]), WeldSettings());
+                    return 0;
                 default:
                     Console.WriteLine("SelviNix <verb> [arguments]");
                     foreach (string verb in Verbs)
@@ -53,6 +69,15 @@ namespace SelviNix
         {
             foreach (SettingsProperty property in settings.Properties)
                 settings[property.Name] = settings[property.Name];
+        }
+
+        /// <summary>
+        /// Параметры шва из сохранённых настроек.
+        /// </summary>
+        static WeldProperties WeldSettings()
+        {
+            return new WeldProperties() { Height = Global.WeldHeight, Step = Global.WeldStep, UseDrawingScale = Global.UseDrawingScale,
+                WeldLine = Global.WeldLine, Rendering = Global.Rendering, Scale = Global.Scale };
         }
 
         /// <summary>

@@ -16,7 +16,7 @@
 //   <AssemblyDrawing id="101" name="1" title1="Column" title2="" title3="" mark="[A.1]"
 //       assembly="10">                               drawings: AssemblyDrawing, GADrawing,
 //     <User name="list" int="3" />                   MultiDrawing, SinglePartDrawing,
-//     <View id="201" scale="10"> drawing objects </View>       CastUnitDrawing
+//     <View id="201" Attributes.Scale="10"> objects </View>   CastUnitDrawing
 //   </AssemblyDrawing>
 // </Model>
 //

@@ -1,7 +1,6 @@
 using System;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
-using Tekla.Structures.Plugins;
 using M = Tekla.Structures.Model;
 using TSG = Tekla.Structures.Geometry3d;
 using TSMath = Tekla.Structures.Geometry3d;

@@ -548,7 +548,7 @@ namespace SelviNix.EvdaRo.DrawWeldPlugins.Utilities
             int count = GetCount(bp, ep);
             double linelenght = GetLineLength(bp, ep);
 
-            List<Point> result = new List<Point>(count);
+            List<Point> result = new List<Point>();
 
             if (count > 0)
             {
@@ -1159,22 +1159,22 @@ namespace SelviNix.EvdaRo.DrawWeldPlugins.Utilities
                 ln1.Attributes.Arrowhead.Width = x_AutoWeldParams.Key2;
                 ln1.Insert();
                 Line ln2 = new Line(_ViewBase, point2, point3);
-                ln2.Attributes.Line.Type = LineTypes.Undefined;
+                ln2.Attributes.Line.Type = LineTypes.UndefinedLine;
                 ln2.Attributes.Arrowhead.Height = x_AutoWeldParams.Key1;
                 ln2.Attributes.Arrowhead.Width = x_AutoWeldParams.Key2;
                 ln2.Insert();
                 Line ln3 = new Line(_ViewBase, point3, point4);
-                ln3.Attributes.Line.Type = LineTypes.Undefined;
+                ln3.Attributes.Line.Type = LineTypes.UndefinedLine;
                 ln3.Attributes.Arrowhead.Height = x_AutoWeldParams.Key1;
                 ln3.Attributes.Arrowhead.Width = x_AutoWeldParams.Key2;
                 ln3.Insert();
                 Line ln4 = new Line(_ViewBase, point4, point5);
-                ln4.Attributes.Line.Type = LineTypes.Undefined;
+                ln4.Attributes.Line.Type = LineTypes.UndefinedLine;
                 ln4.Attributes.Arrowhead.Height = x_AutoWeldParams.Key1;
                 ln4.Attributes.Arrowhead.Width = x_AutoWeldParams.Key2;
                 ln4.Insert();
                 Line ln5 = new Line(_ViewBase, point5, point6);
-                ln5.Attributes.Line.Type = LineTypes.Undefined;
+                ln5.Attributes.Line.Type = LineTypes.UndefinedLine;
                 ln5.Attributes.Arrowhead.Height = x_AutoWeldParams.Key1;
                 ln5.Attributes.Arrowhead.Width = x_AutoWeldParams.Key2;
                 ln5.Insert();
