@@ -23,6 +23,9 @@ namespace SelviNix
             "weld <WeldAction> [<WeldLineType>]   знаки шва по линии, окружности, дуге; обрыв (waLBT1, waLBT2)",
             "weldtext <текст> <True|False> <высота>   текст (в рамке) в указанных точках",
             "weldsection <DrawWeldSectionType>    разрез сварного шва",
+            "table                         таблица HTML из буфера обмена (Windows)",
+            "table2p                       то же, по ширине между двумя точками",
+            "text <шрифт> <стиль> <цвет> <размер> <интервал> [scaled]   текст из буфера обмена (Windows)",
         };
 
         [STAThread]
@@ -52,6 +55,17 @@ namespace SelviNix
                     return 0;
                 case "weldsection":
                     new DrawWeldSection().Run((DrawWeldSectionType)Enum.Parse(typeof(DrawWeldSectionType), args[1]), WeldSettings());
+                    return 0;
+                case "table":
+                case "table2p":
+                    TSDTable.TSDTable table = new TSDTable.TSDTable();
+                    if (!table.LoadFromClipboard()) return 1;
+                    if (args[0] == "table") table.DrawInDrawing();
+                    else table.DrawInDrawingBy2Point();
+                    return 0;
+                case "text":
+                    new TSDTable.TextOut(args[1], int.Parse(args[2]), int.Parse(args[3]), float.Parse(args[4], CultureInfo.InvariantCulture),
+                        float.Parse(args[5], CultureInfo.InvariantCulture)).Run(true, args.Length > 6 && args[6] == "scaled");
                     return 0;
                 default:
                     Console.WriteLine("SelviNix <verb> [arguments]");

@@ -112,7 +112,7 @@ namespace TSDTable
 		{
 			if(fromclipboard == true)
 			{
-				_SourceText = System.Windows.Clipboard.GetText();
+				_SourceText = ClipboardText();
 				if(_SourceText != "")
 				{
 					if(CheckConnection() == true)
@@ -155,6 +155,13 @@ namespace TSDTable
 					}
 				}
 			}
+		}
+		/// <summary>
+		/// Clipboard of WPF (Windows only), in its own method so that Run(false) runs without WPF.
+		/// </summary>
+		static string ClipboardText()
+		{
+			return System.Windows.Clipboard.GetText();
 		}
 		public bool CheckConnection()
 		{
@@ -293,11 +300,9 @@ namespace TSDTable
 							else
 							{
 								_lines_.Add(_prev_word);
-								// The word that overflowed starts the next line. If it is also the
-								// last word, _prev_word stays empty and that word is dropped after
-								// the loop.
+								// The word that overflowed starts the next line.
 								_word = word_.Trim();
-								_prev_word = "";
+								_prev_word = _word;
 							}
 						}
 						else

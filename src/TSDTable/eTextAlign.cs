@@ -1,5 +1,3 @@
-using TSDClasses;
-
 namespace TSDTable
 {
     /// <summary>
