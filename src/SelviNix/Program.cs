@@ -1,9 +1,12 @@
 using System;
 using System.Configuration;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using SelviNix.Controls;
 using SelviNix.EvdaRo;
+using SelviNix.EvdaRo.DrawWeldPlugins.Utilities;
+using SelviNix.EvdaRo.DrawWeldSection;
 using SelviNix.EvdaRo.RenumDrawings;
 
 namespace SelviNix
@@ -19,6 +22,12 @@ namespace SelviNix
             "renum                         нумератор чертежей",
             "modelplugin <name>            запуск плагина модели макросом",
             "drawingplugin <name>          запуск плагина чертежа макросом",
+            "weld <WeldAction> [<WeldLineType>]   знаки шва по линии, окружности, дуге; обрыв (waLBT1, waLBT2)",
+            "weldtext <текст> <True|False> <высота>   текст (в рамке) в указанных точках",
+            "weldsection <DrawWeldSectionType>    разрез сварного шва",
+            "table                         таблица HTML из буфера обмена (Windows)",
+            "table2p                       то же, по ширине между двумя точками",
+            "text <шрифт> <стиль> <цвет> <размер> <интервал> [scaled]   текст из буфера обмена (Windows)",
         };
 
         [STAThread]
@@ -45,6 +54,27 @@ namespace SelviNix
                 case "drawingplugin" when args.Length > 1:
                     RunMacro.DrawingPlugin(args[1]);
                     return 0;
+                case "weld" when args.Length > 1:
+                    if (args.Length > 2) Global.WeldLine = (WeldLineType)Enum.Parse(typeof(WeldLineType), args[2]);
+                    Global.Runner.Run((WeldAction)Enum.Parse(typeof(WeldAction), args[1]), WeldSettings());
+                    return 0;
+                case "weldtext" when args.Length > 3:
+                    Global.Runner.InsertText(args[1], bool.Parse(args[2]), double.Parse(args[3], CultureInfo.InvariantCulture));
+                    return 0;
+                case "weldsection" when args.Length > 1:
+                    new DrawWeldSection().Run((DrawWeldSectionType)Enum.Parse(typeof(DrawWeldSectionType), args[1]), WeldSettings());
+                    return 0;
+                case "table":
+                case "table2p":
+                    TSDTable.TSDTable table = new TSDTable.TSDTable();
+                    if (!table.LoadFromClipboard()) return 1;
+                    if (args[0] == "table") table.DrawInDrawing();
+                    else table.DrawInDrawingBy2Point();
+                    return 0;
+                case "text" when args.Length > 5:
+                    new TSDTable.TextOut(args[1], int.Parse(args[2]), int.Parse(args[3]), float.Parse(args[4], CultureInfo.InvariantCulture),
+                        float.Parse(args[5], CultureInfo.InvariantCulture)).Run(true, args.Length > 6 && args[6] == "scaled");
+                    return 0;
                 default:
                     Console.WriteLine("SelviNix <verb> [arguments]");
                     foreach (string verb in Verbs)
@@ -61,6 +91,15 @@ namespace SelviNix
         {
             foreach (SettingsProperty property in settings.Properties)
                 settings[property.Name] = settings[property.Name];
+        }
+
+        /// <summary>
+        /// Параметры шва из сохранённых настроек.
+        /// </summary>
+        static WeldProperties WeldSettings()
+        {
+            return new WeldProperties() { Height = Global.WeldHeight, Step = Global.WeldStep, UseDrawingScale = Global.UseDrawingScale,
+                WeldLine = Global.WeldLine, Rendering = Global.Rendering, Scale = Global.Scale };
         }
 
         /// <summary>

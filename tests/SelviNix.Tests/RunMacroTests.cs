@@ -1,4 +1,5 @@
 using System.IO;
+using System.Xml.Linq;
 using SelviNix.EvdaRo;
 using Xunit;
 
@@ -6,9 +7,11 @@ namespace SelviNix.Tests
 {
     public class RunMacroTests
     {
-        static void OpenDrawing(TestModel model)
+        static void OpenDrawing(TestModel model, object id)
         {
-            File.WriteAllText(model.FileName, File.ReadAllText(model.FileName).Replace("<Model>", "<Model activeDrawing=\"101\">"));
+            XElement saved = model.Saved;
+            saved.SetAttributeValue("activeDrawing", id);
+            saved.Save(model.FileName);
         }
 
         [Fact]
@@ -33,10 +36,11 @@ namespace SelviNix.Tests
         {
             using (TestModel model = new TestModel())
             {
+                OpenDrawing(model, null);
                 RunMacro.DrawingPlugin("x_Mark");
                 Assert.DoesNotContain("Run macro", model.Printed);
 
-                OpenDrawing(model);
+                OpenDrawing(model, 101);
                 RunMacro.DrawingPlugin("x_Mark");
                 Assert.Contains("Run macro: CommandEnd(); CommandStart(\"ail_create_drawing_plugin\", \"x_Mark\", \"main_frame\")", model.Printed);
             }
@@ -48,8 +52,9 @@ namespace SelviNix.Tests
             Assert.False(x_Tekla.Static.IsDrawing());
             using (TestModel model = new TestModel())
             {
+                OpenDrawing(model, null);
                 Assert.False(x_Tekla.Static.IsDrawing());
-                OpenDrawing(model);
+                OpenDrawing(model, 101);
                 Assert.True(x_Tekla.Static.IsDrawing());
             }
         }
