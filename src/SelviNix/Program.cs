@@ -1,13 +1,16 @@
 using System;
+using System.ComponentModel;
 using System.Configuration;
 using System.Drawing;
 using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 using SelviNix.Controls;
 using SelviNix.EvdaRo;
 using SelviNix.EvdaRo.DrawWeldPlugins.Utilities;
 using SelviNix.EvdaRo.DrawWeldSection;
 using SelviNix.EvdaRo.RenumDrawings;
+using x_AutoWelding;
 
 namespace SelviNix
 {
@@ -23,6 +26,8 @@ namespace SelviNix
             "weld <WeldAction> [<WeldLineType>]   знаки шва по линии, окружности, дуге; обрыв (waLBT1, waLBT2)",
             "weldtext <текст> <True|False> <высота>   текст (в рамке) в указанных точках",
             "weldsection <DrawWeldSectionType>    разрез сварного шва",
+            "autoweld [<настройка>=<значение> ...]   сварка в видах открытого чертежа (без чертежа - в модели)",
+            "clearwelds                    удалить сварку из видов открытого чертежа",
         };
 
         [STAThread]
@@ -53,6 +58,15 @@ namespace SelviNix
                 case "weldsection":
                     new DrawWeldSection().Run((DrawWeldSectionType)Enum.Parse(typeof(DrawWeldSectionType), args[1]), WeldSettings());
                     return 0;
+                case "autoweld":
+                    for (int i = 1; i < args.Length; i++)
+                    {
+                        string[] setting = args[i].Split('=');
+                        Properties.Settings.Default[setting[0]] = TypeDescriptor.GetConverter(Properties.Settings.Default.Properties[setting[0]].PropertyType).ConvertFromInvariantString(setting[1]);
+                    }
+                    return RunWorker(worker => x_Drawer.Run(worker, 100));
+                case "clearwelds":
+                    return RunWorker(worker => x_ClearViews.Run(worker, 100));
                 default:
                     Console.WriteLine("SelviNix <verb> [arguments]");
                     foreach (string verb in Verbs)
@@ -69,6 +83,27 @@ namespace SelviNix
         {
             foreach (SettingsProperty property in settings.Properties)
                 settings[property.Name] = settings[property.Name];
+        }
+
+        /// <summary>
+        /// Выполняет работу в фоне, как окно автосварки: печатает ход (сумму присланных приращений)
+        /// и сообщение, которое вернула работа.
+        /// </summary>
+        static int RunWorker(Func<BackgroundWorker, string> work)
+        {
+            BackgroundWorker worker = new BackgroundWorker() { WorkerReportsProgress = true };
+            int progress = 0;
+            worker.DoWork += (s, e) => e.Result = work(worker);
+            worker.ProgressChanged += (s, e) => Console.WriteLine((progress += e.ProgressPercentage) + "%");
+            worker.RunWorkerCompleted += (s, e) =>
+            {
+                Console.WriteLine(e.Error != null ? e.Error.ToString() : (string)e.Result);
+                Application.ExitThread();
+            };
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            worker.RunWorkerAsync();
+            Application.Run();
+            return 0;
         }
 
         /// <summary>

@@ -533,7 +533,7 @@ namespace x_AutoWelding
         {
             //анализ и установка атрибутов создаваемой линии сварки
             string Size = x_WeldParser.CalcAutoSize(w, WAMDWU.x_AutoWeldParams.AutoSizeText.ToString());
-            double CurSize = System.Convert.ToDouble(Size);
+            double CurSize = Size == "" ? 0 : System.Convert.ToDouble(Size);
             if (CurSize == 0)
                 CurSize = 6;
             w.SizeAbove = CurSize;

@@ -7,7 +7,6 @@ using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
 using Tekla.Structures.Model.Welding;
-using Tekla.Structures.Model.Operations;
 
 
 
@@ -286,8 +285,7 @@ namespace x_AutoWelding
                 {
                     return "";
                 }
-                // The cast cuts off the fraction, e.g. 11.8 and 16.4 give index 16. Table must
-                // hold an entry for every index reached this way.
+                // The cast cuts off the fraction, e.g. 11.8 and 16.4 give index 16.
                 min = (int)Math.Max(thickness1, thickness2);
 
             }
@@ -305,11 +303,13 @@ namespace x_AutoWelding
                 min = (int)Math.Min(thickness1, thickness2);
 
             }
+            // A part thicker than the table reaches uses the table's last size.
+            min = Math.Min(min, x_AutoWeldParams.Table.Length - 1);
 
             string resultSize = x_AutoWeldParams.Table[min].ToString();
             // In tmOutput mode a size typed on the weld that differs from AutoSizeText wins over
             // the table value. Only a weld still carrying AutoSizeText gets the table size.
-            if (x_AutoWeldParams.AutoSizeType == x_TypeSizeMod.tmOutput && x_AutoWeldParams.AutoSizeText.ToString() != wsize)
+            if (x_AutoWeldParams.AutoSizeType == x_AutoSizeType.Value && x_AutoWeldParams.AutoSizeText.ToString() != wsize)
             {
                 resultSize = wsize;
             }
@@ -761,8 +761,8 @@ namespace x_AutoWelding
 
         /// <summary>
         /// Tests the connection shapes that a single side-line set can show. Returns true when one
-        /// matches, even when the weld is a fillet (L) or has no size and so keeps its points and
-        /// directions. Returns false only when no branch applies.
+        /// matches, even when the weld has no size or type and so keeps its points and directions.
+        /// Returns false only when no branch applies.
         /// </summary>
         private bool SimplConnection(SideLines lines, x_Weld w, Point p1, Point p2)
         {
@@ -779,7 +779,7 @@ namespace x_AutoWelding
                 Vector v2 = x_New.Vector(lines.PB_0, lines.PA_0);
                 v1.Normalize();
                 v2.Normalize();
-                if (w.Size > 0 && w.Type != x_Weld.TypeW.L)
+                if (w.Size > 0 && w.Type != x_Weld.TypeW.None)
                 {
                     w.Dir1 = x_New.Vector(v1);
                     w.Dir2 = x_New.Vector(v2);
@@ -801,7 +801,7 @@ namespace x_AutoWelding
 
                 Point wOut = Projection.PointToLine(c, lines.BelowEdge);
 
-                if (w.Size > 0 && w.Type != x_Weld.TypeW.L)
+                if (w.Size > 0 && w.Type != x_Weld.TypeW.None)
                 {
                     w.StartPoint = x_New.Point(p1);
                     w.EndPoint = x_New.Point(p2);
@@ -830,7 +830,7 @@ namespace x_AutoWelding
                 pc = Projection.PointToLine(pc, lines.Above);
                 Vector ln = x_New.Vector(lines.Below.Origin, lines.Above.Origin);
                 Vector vnv = x_New.Vector(tp, pc);
-                if (w.Size > 0 && w.Type != x_Weld.TypeW.L)
+                if (w.Size > 0 && w.Type != x_Weld.TypeW.None)
                 {
                     w.StartPoint = x_New.Point(p1);
                     w.EndPoint = x_New.Point(p2);
@@ -919,7 +919,7 @@ namespace x_AutoWelding
             Point wc = lines2.PA_0;
             if (wc == null) wc = lines2.PB_0;
 
-            if (w.Size > 0 && w.Type != x_Weld.TypeW.L)
+            if (w.Size > 0 && w.Type != x_Weld.TypeW.None)
             {
 
                 Line cr = new Line(Projection.PointToLine(wc, lines2.AboveEdge), dir);
@@ -1049,7 +1049,7 @@ namespace x_AutoWelding
                 fp2 = temp;
             }
 
-            if (w.Size > 0 && w.Type != x_Weld.TypeW.L)
+            if (w.Size > 0 && w.Type != x_Weld.TypeW.None)
             {
 
                 Line resLine = new Line(tp2, dir);
@@ -1200,9 +1200,9 @@ namespace x_AutoWelding
             }
             else if (x_Math.Vector.IsParallel(dir_list[0], dir_list[1]))
             {
-                // With two parallel directions, PartPos is set only for sized non-fillet welds.
-                // For other welds it keeps its earlier value.
-                if (w.Size > 0 && w.Type != x_Weld.TypeW.L)
+                // With two parallel directions, PartPos is set only for welds with a size and a
+                // type. For other welds it keeps its earlier value.
+                if (w.Size > 0 && w.Type != x_Weld.TypeW.None)
                     w.PartPos = x_Weld.RelativePosition.T_conn;
 
 
