@@ -64,6 +64,8 @@ namespace SelviNix
                         string[] setting = args[i].Split('=');
                         Properties.Settings.Default[setting[0]] = TypeDescriptor.GetConverter(Properties.Settings.Default.Properties[setting[0]].PropertyType).ConvertFromInvariantString(setting[1]);
                     }
+                    // Лицензия нужна только для сварки в модели; без ответа сервера она не подтверждена.
+                    try { VerifyLicense.Run(); } catch (System.Net.WebException) { }
                     return RunWorker(worker => x_Drawer.Run(worker, 100));
                 case "clearwelds":
                     return RunWorker(worker => x_ClearViews.Run(worker, 100));

@@ -18,7 +18,8 @@ namespace SelviNix
         static bool _is_need_proxy_checked = true;
        
         static string _self_updater_http_base_path = "http://self.ixsatix.example/";
-        static string _updater_http_base_path = "http://update.ixsatix.example/";
+        // SELVINIX_LICENSE_SERVER (например http://127.0.0.1:8765/) заменяет адрес сервера лицензий.
+        static string _updater_http_base_path = Environment.GetEnvironmentVariable("SELVINIX_LICENSE_SERVER") ?? "http://update.ixsatix.example/";
         static int _http_request_time_out = 0;
         const int default_http_request_time_out = 10000;
 

@@ -51,7 +51,7 @@ namespace x_AutoWelding
             Hashtable weldModeled = new Hashtable();
             foreach (BaseWeld bw in x_WeldSource.ListModel)
             {
-                weldModeled.Add(bw.Identifier.ID, null);
+                weldModeled[bw.Identifier.ID] = null;
             }
             foreach (BaseWeld bw in existList)
             {

@@ -19,9 +19,11 @@ namespace SelviNix.Tests
     /// </summary>
     public class AutoWeldTests
     {
+        /// <summary>Runs the start (licence server: the stand-in).</summary>
         internal static void Start(params string[] args)
         {
-            WeldTests.Start(null, args);
+            using (LicenceTests.Server())
+                WeldTests.Start(null, args);
         }
 
         static XElement[] Marks(XElement model, int view, string kind)
@@ -99,6 +101,59 @@ namespace SelviNix.Tests
                 Start("autoweld");
                 Assert.Contains(MessageComm.Для_чертежей_общего_вида_перед_запуском_необходимо_выделить_виды_в_которых_будет_нарисована_сварка.Get(), model.Printed);
                 Assert.DoesNotContain("Insert", model.Printed);
+            }
+        }
+
+        [Fact]
+        public void WithNoDrawingOpenTheSelectedAssemblyIsReweldedOnlyWithAVerifiedLicence()
+        {
+            string xml = System.IO.File.ReadAllText(System.IO.Path.Combine(TestModel.Root, "stubs/Tekla.Structures/ExampleModel/model.xml"));
+            using (TestModel model = new TestModel(xml.Replace("activeDrawing=\"101\"", "selected=\"3\"")))
+            {
+                Start("autoweld");
+                Assert.DoesNotContain("Insert", model.Printed);
+                Assert.DoesNotContain("CommitChanges", model.Printed);
+
+                // weld 12, a polygon weld all around, is kept for both reasons
+                x_AutoWeldParams.LicenseVerify = x_AutoWeldParams.WSourceUseAroundW = true;
+                try
+                {
+                    x_Drawer.Run(new System.ComponentModel.BackgroundWorker() { WorkerReportsProgress = true }, 100);
+                }
+                finally
+                {
+                    x_AutoWeldParams.LicenseVerify = x_AutoWeldParams.WSourceUseAroundW = false;
+                }
+                // the polygon weld 12 is kept (its seams again are dropped), the fillet weld 13 is
+                // replaced by a new one along both sides of the stiffener; plate edges as short as
+                // their thickness are no seam
+                XElement saved = model.Saved;
+                Assert.Equal("PolygonWeld:1-2 Weld:1-3", Welds(saved));
+                XElement weld = saved.Elements("Weld").Single();
+                Assert.Equal("100 -5 400;100 -5 600 100 5 400;100 5 600 4", weld.Attribute("above").Value + " " + weld.Attribute("below").Value + " " + weld.Attribute("sizeAbove").Value);
+                Assert.Contains("Delete Weld 13", model.Printed);
+                Assert.EndsWith("CommitChanges", model.Printed.Trim());
+            }
+        }
+
+        [Fact]
+        public void TheProgSourceDrawsTheGeneratedWeldsAndRemovesThemAfterwards()
+        {
+            using (TestModel model = new TestModel())
+            {
+                x_AutoWeldParams.Source = x_WeldSourceType.Prog;
+                try
+                {
+                    Start("autoweld");
+                }
+                finally
+                {
+                    x_AutoWeldParams.Source = x_WeldSourceType.Model;
+                }
+                Assert.Contains("Insert Weld", model.Printed);
+                Assert.Equal("PolygonWeld:1-2 Weld:1-3", Welds(model.Saved));
+                Assert.Equal(13, (int)model.Saved.Elements("Weld").Single().Attribute("id"));
+                Assert.Equal(new[] { "100 -5 600", "100 5 600" }, Points(model.Saved, 202, 19).OrderBy(p => p, StringComparer.Ordinal));
             }
         }
 
