@@ -1,13 +1,16 @@
 using System;
+using System.ComponentModel;
 using System.Configuration;
 using System.Drawing;
 using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 using SelviNix.Controls;
 using SelviNix.EvdaRo;
 using SelviNix.EvdaRo.DrawWeldPlugins.Utilities;
 using SelviNix.EvdaRo.DrawWeldSection;
 using SelviNix.EvdaRo.RenumDrawings;
+using x_AutoWelding;
 
 namespace SelviNix
 {
@@ -28,6 +31,8 @@ namespace SelviNix
             "table                         таблица HTML из буфера обмена (Windows)",
             "table2p                       то же, по ширине между двумя точками",
             "text <шрифт> <стиль> <цвет> <размер> <интервал> [scaled]   текст из буфера обмена (Windows)",
+            "autoweld [<настройка>=<значение> ...]   сварка в видах открытого чертежа (без чертежа - в модели)",
+            "clearwelds                    удалить сварку из видов открытого чертежа",
         };
 
         [STAThread]
@@ -75,6 +80,17 @@ namespace SelviNix
                     new TSDTable.TextOut(args[1], int.Parse(args[2]), int.Parse(args[3]), float.Parse(args[4], CultureInfo.InvariantCulture),
                         float.Parse(args[5], CultureInfo.InvariantCulture)).Run(true, args.Length > 6 && args[6] == "scaled");
                     return 0;
+                case "autoweld":
+                    for (int i = 1; i < args.Length; i++)
+                    {
+                        string[] setting = args[i].Split('=');
+                        Properties.Settings.Default[setting[0]] = TypeDescriptor.GetConverter(Properties.Settings.Default.Properties[setting[0]].PropertyType).ConvertFromInvariantString(setting[1]);
+                    }
+                    // Лицензия нужна только для сварки в модели; без ответа сервера она не подтверждена.
+                    try { VerifyLicense.Run(); } catch (System.Net.WebException) { }
+                    return RunWorker(worker => x_Drawer.Run(worker, 100));
+                case "clearwelds":
+                    return RunWorker(worker => x_ClearViews.Run(worker, 100));
                 default:
                     Console.WriteLine("SelviNix <verb> [arguments]");
                     foreach (string verb in Verbs)
@@ -91,6 +107,27 @@ namespace SelviNix
         {
             foreach (SettingsProperty property in settings.Properties)
                 settings[property.Name] = settings[property.Name];
+        }
+
+        /// <summary>
+        /// Выполняет работу в фоне, как окно автосварки: печатает ход (сумму присланных приращений)
+        /// и сообщение, которое вернула работа.
+        /// </summary>
+        static int RunWorker(Func<BackgroundWorker, string> work)
+        {
+            BackgroundWorker worker = new BackgroundWorker() { WorkerReportsProgress = true };
+            int progress = 0;
+            worker.DoWork += (s, e) => e.Result = work(worker);
+            worker.ProgressChanged += (s, e) => Console.WriteLine((progress += e.ProgressPercentage) + "%");
+            worker.RunWorkerCompleted += (s, e) =>
+            {
+                Console.WriteLine(e.Error != null ? e.Error.ToString() : (string)e.Result);
+                Application.ExitThread();
+            };
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            worker.RunWorkerAsync();
+            Application.Run();
+            return 0;
         }
 
         /// <summary>
