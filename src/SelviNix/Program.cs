@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SelviNix.Controls;
 using SelviNix.EvdaRo;
+using SelviNix.EvdaRo.AdvancedDrawingManager;
 using SelviNix.EvdaRo.RenumDrawings;
 
 namespace SelviNix
@@ -17,6 +18,7 @@ namespace SelviNix
         {
             "controls                      пример элементов управления",
             "renum                         нумератор чертежей",
+            "adm                           менеджер чертежей",
         };
 
         [STAThread]
@@ -36,6 +38,9 @@ namespace SelviNix
                     Form form = new Form() { Text = "Нумератор чертежей", Size = new Size(640, 500) };
                     form.Controls.Add(rdc);
                     Application.Run(form);
+                    return 0;
+                case "adm":
+                    ADMRun.Run();
                     return 0;
                 default:
                     Console.WriteLine("SelviNix <verb> [arguments]");

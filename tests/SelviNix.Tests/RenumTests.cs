@@ -11,12 +11,12 @@ namespace SelviNix.Tests
 {
     public class RenumTests
     {
-        static T Field<T>(object owner, string name)
+        internal static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
-        static void Call(object owner, string name)
+        internal static void Call(object owner, string name)
         {
             owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { null, null });
         }

@@ -359,8 +359,8 @@ namespace SelviNix.EvdaRo.AdvancedDrawingManager
         {
             foreach (KeyValuePair<string, DrawingColumnsInfo> kv in _Columns)
             {
-                // Every entry in Columns must have a grid column of the same FieldName, or the
-                // indexer returns null and this throws.
+                // A column added in the settings has no grid column until the next start.
+                if (dgw.Columns[kv.Value.FieldName] == null) continue;
                 dgw.Columns[kv.Value.FieldName].HeaderText = kv.Value.Title;
                 // Service columns stay hidden whatever their saved Visible flag.
                 dgw.Columns[kv.Value.FieldName].Visible = kv.Value.Visible && !kv.Value.IsServiceColumn;

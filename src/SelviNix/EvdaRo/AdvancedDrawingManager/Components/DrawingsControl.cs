@@ -53,8 +53,10 @@ namespace SelviNix.EvdaRo.AdvancedDrawingManager.Components
             dgw.DataSource = dbs;
             bn.BindingSource = dbs;
 
-            // apply columns settings to data grid view
+            // apply columns settings to data grid view, and again whenever the grid makes its
+            // columns anew (Mono does so when the grid's window is created)
             ADMGlobal.SetupGridColumn(dgw);
+            dgw.DataBindingComplete += delegate { ADMGlobal.SetupGridColumn(dgw); };
         }
 
         /// <summary>

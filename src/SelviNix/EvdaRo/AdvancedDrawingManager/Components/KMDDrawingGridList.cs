@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Tekla.Structures.Drawing;
 
 using TSMDrawing = Tekla.Structures.Drawing.Drawing;
-using WColor = Tekla.Structures.Drawing.Color;
 using SelviNix.EvdaRo.AdvancedDrawingManager.Utilities;
 using System.Collections.Generic;
 using Tekla.Structures.Model;

@@ -620,7 +620,7 @@ namespace SelviNix.EvdaRo.AdvancedDrawingManager.Utilities
             if (_NewNumber != null)
             {
 
-                _Drawing.SetUserProperty("list", _NewNumber.ToString());
+                _Drawing.SetUserProperty("list", _NewNumber.Value);
 
                 // The number goes into the assembly's DRAW_NUMBER only for assembly drawings with
                 // the flag set. assembly.Modify commits it to the model, and a missing assembly is
@@ -979,7 +979,7 @@ namespace SelviNix.EvdaRo.AdvancedDrawingManager.Utilities
                 }
                 catch
                 {
-                    System.Windows.Forms.MessageBox.Show(Utilities.MessageComm.Не_удалось_загрузить_настройки_фильтра.Get(), Utilities.MessageErr.Ошибка.Get(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    System.Windows.Forms.MessageBox.Show(MessageComm.Не_удалось_загрузить_настройки_фильтра.Get(), MessageErr.Ошибка.Get(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 }
             }
         }
