@@ -9,6 +9,7 @@ using SelviNix.Controls;
 using SelviNix.EvdaRo;
 using SelviNix.EvdaRo.DrawWeldPlugins.Utilities;
 using SelviNix.EvdaRo.DrawWeldSection;
+using SelviNix.EvdaRo.AdvancedDrawingManager;
 using SelviNix.EvdaRo.RenumDrawings;
 using x_AutoWelding;
 
@@ -33,6 +34,7 @@ namespace SelviNix
             "text <шрифт> <стиль> <цвет> <размер> <интервал> [scaled]   текст из буфера обмена (Windows)",
             "autoweld [<настройка>=<значение> ...]   сварка в видах открытого чертежа (без чертежа - в модели)",
             "clearwelds                    удалить сварку из видов открытого чертежа",
+            "adm                           менеджер чертежей",
         };
 
         [STAThread]
@@ -91,6 +93,9 @@ namespace SelviNix
                     return RunWorker(worker => x_Drawer.Run(worker, 100));
                 case "clearwelds":
                     return RunWorker(worker => x_ClearViews.Run(worker, 100));
+                case "adm":
+                    ADMRun.Run();
+                    return 0;
                 default:
                     Console.WriteLine("SelviNix <verb> [arguments]");
                     foreach (string verb in Verbs)
