@@ -7,6 +7,7 @@ using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
 using Tekla.Structures.Model.Welding;
+using Tekla.Structures.Model.Operations;
 
 
 
