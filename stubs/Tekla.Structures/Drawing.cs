@@ -158,15 +158,10 @@ namespace Tekla.Structures.Drawing
             return type.IsPrimitive || type.IsEnum || type == typeof(string) || typeof(Point).IsAssignableFrom(type) || typeof(IList).IsAssignableFrom(type);
         }
 
-        static string PointText(Point p)
-        {
-            return StandIn.Format(p.X) + " " + StandIn.Format(p.Y) + " " + StandIn.Format(p.Z);
-        }
-
         static Point ParsePoint(Type type, string text)
         {
-            double[] c = text.Split(' ').Select(StandIn.ToDouble).ToArray();
-            return (Point)Activator.CreateInstance(type, c[0], c[1], c[2]);
+            Point p = StandIn.ParsePoint(text);
+            return (Point)Activator.CreateInstance(type, p.X, p.Y, p.Z);
         }
 
         static void Write(object owner, string prefix, XElement e)
@@ -176,10 +171,8 @@ namespace Tekla.Structures.Drawing
                 object value = ValueOf(m, owner);
                 if (value == null) continue;
                 string name = prefix + m.Name;
-                if (value is Point)
-                    e.SetAttributeValue(name, PointText((Point)value));
-                else if (value is IList && !(value is string))
-                    e.SetAttributeValue(name, string.Join(";", ((IList)value).Cast<Point>().Select(PointText)));
+                if (value is IList)
+                    e.SetAttributeValue(name, string.Join(";", ((IList)value).Cast<Point>().Select(StandIn.Format)));
                 else if (IsLeaf(value.GetType()))
                     e.SetAttributeValue(name, StandIn.Format(value));
                 else
@@ -204,7 +197,7 @@ namespace Tekla.Structures.Drawing
             {
                 IList list = (IList)Activator.CreateInstance(type, true);
                 foreach (string p in text.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
-                    list.Add(ParsePoint(typeof(Point), p));
+                    list.Add(StandIn.ParsePoint(p));
                 SetValue(m, owner, list);
             }
             else if (type.IsEnum)

@@ -23,10 +23,10 @@ namespace Tekla.Structures.Drawing
         public DateTime CreationDate { get { return Date("creationDate"); } }
         public DateTime ModificationDate { get { return Date("modificationDate"); } }
         public DateTime IssuingDate { get { return Date("issuingDate"); } }
-        public bool IsFrozen { get { return Get("isFrozen") == "true"; } }
-        public bool IsIssued { get { return Get("isIssued") == "true"; } }
-        public bool IsLocked { get { return Get("isLocked") == "true"; } }
-        public bool IsMasterDrawing { get { return Get("isMasterDrawing") == "true"; } }
+        public bool IsFrozen { get { return Flag("isFrozen"); } }
+        public bool IsIssued { get { return Flag("isIssued"); } }
+        public bool IsLocked { get { return Flag("isLocked"); } }
+        public bool IsMasterDrawing { get { return Flag("isMasterDrawing"); } }
 
         public DrawingUpToDateStatus UpToDateStatus
         {

@@ -73,12 +73,6 @@ namespace Tekla.Structures.Model
         {
             return ToCurrent(new Point()).To(ToCurrent((Point)global));
         }
-
-        internal static Point Parse(string text)
-        {
-            double[] c = (text ?? "0 0 0").Split(' ').Select(StandIn.ToDouble).ToArray();
-            return new Point(c[0], c[1], c[2]);
-        }
     }
 
     public abstract partial class ModelObject
@@ -96,19 +90,19 @@ namespace Tekla.Structures.Model
     {
         Vector Axis(string name, Vector standard)
         {
-            Point p = Element.Attribute(name) == null ? standard : WorkPlaneHandler.Parse(Get(name));
+            Point p = Element.Attribute(name) == null ? standard : StandIn.ParsePoint(Get(name));
             return new Vector(p.X, p.Y, p.Z);
         }
 
         public CoordinateSystem GetCoordinateSystem()
         {
-            return new CoordinateSystem(WorkPlaneHandler.ToCurrent(WorkPlaneHandler.Parse(Get("origin"))),
+            return new CoordinateSystem(WorkPlaneHandler.ToCurrent(StandIn.ParsePoint(Get("origin"))),
                 WorkPlaneHandler.ToCurrent(Axis("axisX", new Vector(1, 0, 0))), WorkPlaneHandler.ToCurrent(Axis("axisY", new Vector(0, 1, 0))));
         }
 
         public Solid GetSolid()
         {
-            return new Solid(GetCoordinateSystem(), WorkPlaneHandler.Parse(Get("min")), WorkPlaneHandler.Parse(Get("max")));
+            return new Solid(GetCoordinateSystem(), StandIn.ParsePoint(Get("min")), StandIn.ParsePoint(Get("max")));
         }
 
         public Solid GetSolid(Solid.SolidCreationTypeEnum type)

@@ -28,6 +28,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using Tekla.Structures.Geometry3d;
 
 namespace Tekla.Structures
 {
@@ -91,6 +92,8 @@ namespace Tekla.Structures
 
         public static string Format(object value)
         {
+            Point p = value as Point;
+            if (p != null) return Format(p.X) + " " + Format(p.Y) + " " + Format(p.Z);
             if (value is double) return ((double)value).ToString("R", Inv);
             if (value is DateTime) return ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss", Inv);
             return Convert.ToString(value, Inv);
@@ -99,6 +102,13 @@ namespace Tekla.Structures
         public static double ToDouble(string s)
         {
             return string.IsNullOrEmpty(s) ? 0 : double.Parse(s, Inv);
+        }
+
+        /// <summary>A point written "x y z"; none is the origin.</summary>
+        public static Point ParsePoint(string text)
+        {
+            double[] c = (text ?? "0 0 0").Split(' ').Select(ToDouble).ToArray();
+            return new Point(c[0], c[1], c[2]);
         }
 
         /// <summary>Finds the type named like the element in one of the API's namespaces.</summary>
@@ -179,6 +189,11 @@ namespace Tekla.Structures
             string value;
             if (_Pending.TryGetValue(name, out value)) return value;
             return Element == null ? null : (string)Element.Attribute(name);
+        }
+
+        internal bool Flag(string name)
+        {
+            return string.Equals(Get(name), "true", StringComparison.OrdinalIgnoreCase);
         }
 
         internal void Set(string name, object value)

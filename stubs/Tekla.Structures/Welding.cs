@@ -67,11 +67,6 @@ namespace Tekla.Structures.Model
             return StandIn.ToDouble(Get(name));
         }
 
-        bool Flag(string name)
-        {
-            return string.Equals(Get(name), "true", StringComparison.OrdinalIgnoreCase);
-        }
-
         WeldTypeEnum Kind(string name)
         {
             return Get(name) == null ? WeldTypeEnum.WELD_TYPE_NONE : (WeldTypeEnum)Enum.Parse(typeof(WeldTypeEnum), Get(name));
@@ -99,7 +94,7 @@ namespace Tekla.Structures.Model
         Point[] Seam(string name)
         {
             string text = Get(name);
-            return string.IsNullOrEmpty(text) ? null : text.Split(';').Select(WorkPlaneHandler.Parse).ToArray();
+            return string.IsNullOrEmpty(text) ? null : text.Split(';').Select(StandIn.ParsePoint).ToArray();
         }
 
         /// <summary>In the current work plane; a weld not in the model has none (zero axes).</summary>
@@ -170,8 +165,7 @@ namespace Tekla.Structures.Model
                 c[normal] = (lo[normal] + hi[normal]) / 2;
                 c[side] = across;
                 c[along] = t;
-                Point p = WorkPlaneHandler.ToGlobal(new Point(c[0], c[1], c[2]));
-                return StandIn.Format(p.X) + " " + StandIn.Format(p.Y) + " " + StandIn.Format(p.Z);
+                return StandIn.Format(WorkPlaneHandler.ToGlobal(new Point(c[0], c[1], c[2])));
             }));
             bool plus = (int)Position % 2 == 0;
             Set("above", seam(plus ? hi[side] : lo[side]));
