@@ -26,7 +26,8 @@ namespace SelviNix
             "renum                         нумератор чертежей",
             "modelplugin <name>            запуск плагина модели макросом",
             "drawingplugin <name>          запуск плагина чертежа макросом",
-            "weld <WeldAction> [<WeldLineType>]   знаки шва по линии, окружности, дуге; обрыв (waLBT1, waLBT2)",
+            "weld <WeldAction> [<WeldLineType>] [flip|delete]   знаки шва по линии, окружности, дуге; обрыв (waLBT1, waLBT2);",
+            "                              flip/delete - повернуть/удалить знаки последнего прохода",
             "weldtext <текст> <True|False> <высота>   текст (в рамке) в указанных точках",
             "weldsection <DrawWeldSectionType>    разрез сварного шва",
             "table                         таблица HTML из буфера обмена (Windows)",
@@ -43,6 +44,40 @@ namespace SelviNix
             Language.Init();
             KeepSettings(Properties.Settings.Default);
             KeepSettings(RDS.Default);
+            try
+            {
+                return Start(args);
+            }
+            catch (UsageException)
+            {
+                return Usage();
+            }
+        }
+
+        /// <summary>
+        /// Неизвестное имя в аргументах: вместо работы печатается список команд.
+        /// </summary>
+        class UsageException : Exception { }
+
+        static int Usage()
+        {
+            Console.WriteLine("SelviNix <verb> [arguments]");
+            foreach (string verb in Verbs)
+                Console.WriteLine("  " + verb);
+            return 1;
+        }
+
+        /// <summary>
+        /// Значение перечисления по его имени (не по числу); иное слово - UsageException.
+        /// </summary>
+        static object Named(Type type, string word)
+        {
+            if (!Enum.IsDefined(type, word)) throw new UsageException();
+            return Enum.Parse(type, word);
+        }
+
+        static int Start(string[] args)
+        {
             switch (args.Length > 0 ? args[0] : "")
             {
                 case "controls":
@@ -62,14 +97,21 @@ namespace SelviNix
                     RunMacro.DrawingPlugin(args[1]);
                     return 0;
                 case "weld" when args.Length > 1:
-                    if (args.Length > 2) Global.WeldLine = (WeldLineType)Enum.Parse(typeof(WeldLineType), args[2]);
-                    Global.Runner.Run((WeldAction)Enum.Parse(typeof(WeldAction), args[1]), WeldSettings());
+                    string pass = args.Length > 2 && (args[args.Length - 1] == "flip" || args[args.Length - 1] == "delete") ? args[args.Length - 1] : null;
+                    WeldAction action = (WeldAction)Named(typeof(WeldAction), args[1]);
+                    if (args.Length > (pass == null ? 2 : 3)) Global.WeldLine = (WeldLineType)Named(typeof(WeldLineType), args[2]);
+                    Global.Runner.Run(action, WeldSettings());
+                    if (pass != null && Global.IsExistsRelatedSymbols())
+                    {
+                        if (pass == "flip") Global.Runner.CorrectRelatedSym(WeldSettings(), true);
+                        else Global.Runner.DeleteRealtedSym();
+                    }
                     return 0;
                 case "weldtext" when args.Length > 3:
                     Global.Runner.InsertText(args[1], bool.Parse(args[2]), double.Parse(args[3], CultureInfo.InvariantCulture));
                     return 0;
                 case "weldsection" when args.Length > 1:
-                    new DrawWeldSection().Run((DrawWeldSectionType)Enum.Parse(typeof(DrawWeldSectionType), args[1]), WeldSettings());
+                    new DrawWeldSection().Run((DrawWeldSectionType)Named(typeof(DrawWeldSectionType), args[1]), WeldSettings());
                     return 0;
                 case "table":
                 case "table2p":
@@ -86,10 +128,15 @@ namespace SelviNix
                     for (int i = 1; i < args.Length; i++)
                     {
                         string[] setting = args[i].Split('=');
-                        Properties.Settings.Default[setting[0]] = TypeDescriptor.GetConverter(Properties.Settings.Default.Properties[setting[0]].PropertyType).ConvertFromInvariantString(setting[1]);
+                        SettingsProperty property = setting.Length == 2 ? Properties.Settings.Default.Properties[setting[0]] : null;
+                        if (property == null) throw new UsageException();
+                        Properties.Settings.Default[setting[0]] = property.PropertyType.IsEnum ? Named(property.PropertyType, setting[1])
+                            : TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString(setting[1]);
                     }
                     // Лицензия нужна только для сварки в модели; без ответа сервера она не подтверждена.
                     try { VerifyLicense.Run(); } catch (System.Net.WebException) { }
+                    if (!x_AutoWeldParams.LicenseVerify)
+                        Console.WriteLine(MessageComm.Лицензия_не_активна_программа_запущена_в_ограниченом_режиме.Get().TrimEnd());
                     return RunWorker(worker => x_Drawer.Run(worker, 100));
                 case "clearwelds":
                     return RunWorker(worker => x_ClearViews.Run(worker, 100));
@@ -97,10 +144,7 @@ namespace SelviNix
                     ADMRun.Run();
                     return 0;
                 default:
-                    Console.WriteLine("SelviNix <verb> [arguments]");
-                    foreach (string verb in Verbs)
-                        Console.WriteLine("  " + verb);
-                    return 1;
+                    return Usage();
             }
         }
 

@@ -47,6 +47,11 @@ namespace x_AutoWelding
             {
                 doe = drawing.GetSheet().GetViews();
             }
+            // A sheet without views has nothing to clear.
+            if (doe.GetSize() == 0)
+            {
+                return "";
+            }
 
             // Integer division gives the step reported per view, e.g. a maximum of 100 over 3
             // views gives 33.

@@ -93,7 +93,7 @@ namespace SelviNix.Tests
         }
 
         [Fact]
-        public void AutoweldOnAGaDrawingWithNoViewSelectedAsksForViews()
+        public void AutoweldOnAGaDrawingWithNoViewSelectedAsksForViewsAndClearweldsOnItClearsNothing()
         {
             string xml = System.IO.File.ReadAllText(System.IO.Path.Combine(TestModel.Root, "stubs/Tekla.Structures/ExampleModel/model.xml"));
             using (TestModel model = new TestModel(xml.Replace("activeDrawing=\"101\"", "activeDrawing=\"106\"")))
@@ -101,6 +101,10 @@ namespace SelviNix.Tests
                 Start("autoweld");
                 Assert.Contains(MessageComm.Для_чертежей_общего_вида_перед_запуском_необходимо_выделить_виды_в_которых_будет_нарисована_сварка.Get(), model.Printed);
                 Assert.DoesNotContain("Insert", model.Printed);
+                // drawing 106 has no views
+                Start("clearwelds");
+                Assert.DoesNotContain("Exception", model.Printed);
+                Assert.DoesNotContain("Delete", model.Printed);
             }
         }
 

@@ -19,12 +19,12 @@ namespace SelviNix.Tests
         public void TheLicenceServerStandInRefusesTheCheck()
         {
             using (TestModel model = new TestModel())
-            using (Server())
             {
                 x_AutoWeldParams.LicenseVerify = true;
-                VerifyLicense.Run();
+                AutoWeldTests.Start("autoweld");
                 Assert.False(x_AutoWeldParams.LicenseVerify);
                 Assert.Contains("POST /server/check_license/", model.Printed);
+                Assert.Contains(MessageComm.Лицензия_не_активна_программа_запущена_в_ограниченом_режиме.Get().TrimEnd(), model.Printed);
             }
         }
 

@@ -93,8 +93,20 @@ namespace SelviNix.Tests
             Assert.Equal(RenderingType.rtUp, runner.GetRenderingByPoinsts(WeldLineType.wltLine, o, new Point(10, 10), new Point(5, 0)));
             Assert.Equal(RenderingType.rtUp, runner.GetRenderingByPoinsts(WeldLineType.wltLine, o, new Point(0, 10), new Point(1, 5)));
             Assert.Equal(RenderingType.rtDown, runner.GetRenderingByPoinsts(WeldLineType.wltLine, o, new Point(0, 10), new Point(-1, 5)));
+            // within EqualBarier of vertical, as DrawByLine draws it
+            Assert.Equal(RenderingType.rtUp, runner.GetRenderingByPoinsts(WeldLineType.wltLine, new Point(0, 100), new Point(0.5, 0), new Point(30, 50)));
             Assert.Equal(RenderingType.rtUp, runner.GetRenderingByPoinsts(WeldLineType.wltCircle, o, new Point(10, 0), new Point(0, 11)));
             Assert.Equal(RenderingType.rtDown, runner.GetRenderingByPoinsts(WeldLineType.wldArc, o, new Point(10, 0), new Point(0, 9)));
+        }
+
+        [Fact]
+        public void AShortSlopedLineTurnsItsEndSymbolsAlongTheLine()
+        {
+            using (TestModel model = new TestModel())
+            {
+                Start("0 0;12 16;-10 10", "weld", "waT1V1", "wltLine");
+                Assert.Equal(new[] { 53.13, 53.13 }, Drawn(model, "Symbol").Select(s => Math.Round(double.Parse(s.Attribute("Attributes.Angle").Value, CultureInfo.InvariantCulture), 2)));
+            }
         }
 
         [Fact]
@@ -102,17 +114,30 @@ namespace SelviNix.Tests
         {
             using (TestModel model = new TestModel())
             {
-                Start("0 0;100 0;50 -10", "weld", "waT2V1", "wltLine");
-                Assert.True(Global.IsExistsRelatedSymbols());
-                WeldRunner runner = Global.Runner;
-                WeldProperties flipped = new WeldProperties() { Height = runner.Properties.Height, Step = runner.Properties.Step, Rendering = RenderingType.rtDown };
-                runner.CorrectRelatedSym(flipped, false);
+                Start("0 0;100 0;50 -10", "weld", "waT2V1", "wltLine", "flip");
                 Assert.All(Drawn(model, "Symbol"), s => Assert.Equal("360", s.Attribute("Attributes.Angle").Value));
                 Assert.Equal(7, Drawn(model, "Symbol").Length);
-
-                runner.DeleteRealtedSym();
+            }
+            using (TestModel model = new TestModel())
+            {
+                Start("0 0;100 0;50 -10", "weld", "waT2V1", "wltLine", "delete");
+                Assert.Contains("Delete Symbol", model.Printed);
                 Assert.Empty(Drawn(model, "Symbol"));
                 Assert.False(Global.IsExistsRelatedSymbols());
+            }
+        }
+
+        [Fact]
+        public void AWordThatIsNotANameInItsEnumPrintsTheUsage()
+        {
+            using (TestModel model = new TestModel())
+            {
+                Properties.Settings.Default.Reset();
+                string xml = model.Saved.ToString();
+                Assert.Equal(1, typeof(Global).Assembly.GetType("SelviNix.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new[] { "weld", "waT1V1", "7" } }));
+                Assert.StartsWith("SelviNix <verb> [arguments]", model.Printed);
+                Assert.Equal(WeldLineType.wltLine, Global.WeldLine);
+                Assert.Equal(xml, model.Saved.ToString());
             }
         }
 

@@ -550,6 +550,15 @@ namespace SelviNix.EvdaRo.DrawWeldPlugins.Utilities
 
             List<Point> result = new List<Point>();
 
+            // The slope equation is only rebuilt for sloped lines, short ones too: DrawByLine
+            // takes their symbols' angle from it. For horizontal and vertical lines
+            // _EquationLine keeps its earlier value, but DrawByLine does not use it then.
+            if (GetLineType(bp, ep) == 0)
+            {
+                _EquationLine = new EquationLine(bp, ep);
+                _EquationLine.Calc();
+            }
+
             if (count > 0)
             {
                 double d = linelenght / (count + 1);
@@ -566,15 +575,6 @@ namespace SelviNix.EvdaRo.DrawWeldPlugins.Utilities
                     {
                         lt = 2;
                     }
-                }
-
-                // The slope equation is only rebuilt for sloped lines. For horizontal and vertical
-                // lines _EquationLine keeps its earlier value, but DrawByLine does not use it
-                // then.
-                if (lt == 0)
-                {
-                    _EquationLine = new EquationLine(bp, ep);
-                    _EquationLine.Calc();
                 }
 
                 for (int i = 0; i < count; i++)
@@ -1274,7 +1274,8 @@ namespace SelviNix.EvdaRo.DrawWeldPlugins.Utilities
         {
             if (linetype == WeldLineType.wltLine)
             {
-                if (bp.X == ep.X)
+                // The same threshold as DrawByLine, which draws such a line as vertical.
+                if (Math.Abs(bp.X - ep.X) < UProperties.Default.EqualBarier)
                 {
                     if (bp.X < op.X)
                     {
