@@ -97,7 +97,8 @@ namespace SelviNix
                     RunMacro.DrawingPlugin(args[1]);
                     return 0;
                 case "weld" when args.Length > 1:
-                    string pass = args.Length > 2 && (args[args.Length - 1] == "flip" || args[args.Length - 1] == "delete") ? args[args.Length - 1] : null;
+                    string last = args[args.Length - 1];
+                    string pass = args.Length > 2 && (last == "flip" || last == "delete") ? last : null;
                     WeldAction action = (WeldAction)Named(typeof(WeldAction), args[1]);
                     if (args.Length > (pass == null ? 2 : 3)) Global.WeldLine = (WeldLineType)Named(typeof(WeldLineType), args[2]);
                     Global.Runner.Run(action, WeldSettings());

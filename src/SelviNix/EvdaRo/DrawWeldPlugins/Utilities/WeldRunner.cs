@@ -550,10 +550,13 @@ namespace SelviNix.EvdaRo.DrawWeldPlugins.Utilities
 
             List<Point> result = new List<Point>();
 
+            //тип линии
+            short lt = GetLineType(bp, ep);
+
             // The slope equation is only rebuilt for sloped lines, short ones too: DrawByLine
             // takes their symbols' angle from it. For horizontal and vertical lines
             // _EquationLine keeps its earlier value, but DrawByLine does not use it then.
-            if (GetLineType(bp, ep) == 0)
+            if (lt == 0)
             {
                 _EquationLine = new EquationLine(bp, ep);
                 _EquationLine.Calc();
@@ -562,20 +565,6 @@ namespace SelviNix.EvdaRo.DrawWeldPlugins.Utilities
             if (count > 0)
             {
                 double d = linelenght / (count + 1);
-
-                //тип линии
-                short lt = 0;
-                if (bp.Y == ep.Y)
-                {
-                    lt = 1;
-                }
-                else
-                {
-                    if (bp.X == ep.X)
-                    {
-                        lt = 2;
-                    }
-                }
 
                 for (int i = 0; i < count; i++)
                 {
