@@ -161,6 +161,27 @@ namespace SelviNix.Tests
             }
         }
 
+        [Fact]
+        public void AutoweldSettingsFromTheCommandLineReachTheMarksOfAFreshRun()
+        {
+            using (TestModel model = new TestModel())
+            using (LicenceTests.Server())
+            {
+                // a domain of its own reads the settings afresh, as a user's run does
+                AppDomain run = AppDomain.CreateDomain("autoweld");
+                try
+                {
+                    run.ExecuteAssembly(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SelviNix.exe"), new[] { "autoweld", "checkBox_ShopFilletHide_Symb=True" });
+                }
+                finally
+                {
+                    AppDomain.Unload(run);
+                }
+                // the hidden stiffener seams seen from -X: dashed shop ticks
+                Assert.NotEmpty(Points(model.Saved, 203, 21));
+            }
+        }
+
         const string Plates = "<Model><ContourPlate id='1' origin='-50 100 0' axisX='1 0 0' axisY='0 1 0' min='-50 -100 -5' max='50 100 5'>" +
             "<Report name='PROFILE_TYPE' string='B' /><Report name='PROFILE.HEIGHT' double='200' /><Report name='PROFILE.WIDTH' double='10' /></ContourPlate>" +
             "<ContourPlate id='2' origin='50 100 0' axisX='1 0 0' axisY='0 1 0' min='-50 -100 -5' max='50 100 5'>" +

@@ -57,6 +57,12 @@ namespace SelviNix.EvdaRo.DrawWeldPlugins.Utilities
         public static List<x_Profile.Type> ProfileList = new[] { "PL", "L", "I", "RHS", "CHS", "D", "U", "T", "Z", "G" }
             .Where(t => (bool)S.Default["checkBox_" + t]).Select(t => (x_Profile.Type)System.Enum.Parse(typeof(x_Profile.Type), t)).ToList();
 
+        /// <summary>
+        /// Статический конструктор: поля читают настройки при первом обращении к классу, то есть
+        /// после аргументов запуска, а не при компиляции метода, который к нему обращается.
+        /// </summary>
+        static x_AutoWeldParams() { }
+
         static x_Appearance Look(string name)
         {
             return new x_Appearance() { isMark = (bool)S.Default[name + "_Mark"], isSymbol = (bool)S.Default[name + "_Symb"] };
