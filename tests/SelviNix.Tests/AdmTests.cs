@@ -106,6 +106,8 @@ namespace SelviNix.Tests
                 Row("[A.1]")["QTY"] = 3;
                 Call(Field<DrawingsControl>(form, "dc"), "tsbSave_Click");
                 Assert.Contains("SetUserProperty AssemblyDrawing 101: QTY=3 (int)", model.Printed);
+                ADMGlobal.Drawings["A=[A.1]"].ClearChanges();
+                Assert.Equal(3, ADMGlobal.Drawings["A=[A.1]"].iProperties["QTY"].OldValue);
                 form.Close();
             }
         }
@@ -171,6 +173,12 @@ namespace SelviNix.Tests
                 Assert.Contains("RunMacro UpdateDrawing.cs", model.Printed);
                 form.Close();
             }
+        }
+
+        [Fact]
+        public void MarksSortByTheValueOfTheirNumbersHoweverLong()
+        {
+            Assert.True(new AdvSort().Compare("B-99999999999", "B-100000000000") < 0);
         }
 
         [Fact]

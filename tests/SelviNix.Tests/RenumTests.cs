@@ -111,6 +111,12 @@ namespace SelviNix.Tests
 
                 Assert.Equal("double=21", User(model.Saved, 1, "nr"));
                 Assert.Equal("double=5", User(model.Saved, 2, "nr"));
+
+                // a second Apply in the same window renumbers the drawing the first one wrote
+                foreach (DrawingInfo info in rdc.Drawings)
+                    info.NewNumber = 30 + info.ID;
+                rdc.ApplyInfo(rdc);
+                Assert.Equal("double=31", User(model.Saved, 1, "nr"));
             }
         }
 

@@ -48,6 +48,7 @@ namespace SelviNix.Controls
             base.OnResize(e);
 
             //Инициализация графического объекта
+            if (f_graf != null) f_graf.Dispose();
             f_graf = CreateGraphics();
 
           //Вычисление координат точек прямоугольника компонента

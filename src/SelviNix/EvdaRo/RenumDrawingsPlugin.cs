@@ -175,13 +175,14 @@ namespace SelviNix.EvdaRo
 	                                        !_DE.Current.SetUserProperty(RDS.Default.NumberField, Convert.ToInt32((int)i_Info.NewNumber)))
 	                                        _DE.Current.SetUserProperty(RDS.Default.NumberField, Convert.ToDouble((int)i_Info.NewNumber));
 	                                _DE.Current.Modify();
+	                                // The written number is the one a later Apply finds.
+	                                i_Info.OldNumber = (int)i_Info.NewNumber;
 	                            }
 	                            break;
 	                        }
 	                    }
                     }
-                    // The filter is reapplied after writing; the rows still hold the numbers
-                    // loaded earlier.
+                    // The filter is reapplied after writing.
                     RDC.StopSetupFilter = false;
                     RDC.RestoreFilter();
                 };

@@ -38,9 +38,9 @@ namespace SelviNix.EvdaRo.RenumDrawings
         public string DrawingType { get; private set; }
 
         /// <summary>
-        /// Номер, прочитанный при загрузке (-1 - нет номера)
+        /// Номер, прочитанный при загрузке или записанный при применении (-1 - нет номера)
         /// </summary>
-        public int OldNumber { get; private set; }
+        public int OldNumber { get; set; }
 
         /// <summary>
         /// Новый номер (null - не менять)

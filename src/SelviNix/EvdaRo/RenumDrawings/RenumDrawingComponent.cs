@@ -212,6 +212,7 @@ namespace SelviNix.EvdaRo.RenumDrawings
             {
                 System.Windows.Forms.MessageBox.Show(MessageComm.Для_применения_настроек_необходимо_переоткрыть_приложение.Get());
             }
+            f.Dispose();
         }
 
         #endregion Event handlers

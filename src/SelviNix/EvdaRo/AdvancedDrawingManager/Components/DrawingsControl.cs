@@ -28,6 +28,11 @@ namespace SelviNix.EvdaRo.AdvancedDrawingManager.Components
         private bool _StopSetupFilter;
 
         /// <summary>
+        /// Row fonts for changed and unchanged rows, made at the first paint that needs them.
+        /// </summary>
+        private Font _BoldFont, _RegularFont;
+
+        /// <summary>
         /// Standart constructor.
         /// </summary>
         public DrawingsControl()
@@ -88,12 +93,11 @@ namespace SelviNix.EvdaRo.AdvancedDrawingManager.Components
             // until Apply or RejectChanges resets the state.
             if ((dgw.Rows[e.RowIndex].DataBoundItem as DataRowView).Row.RowState == DataRowState.Modified)
             {
-                // A new Font is built on every row paint; the style keeps the most recent one.
-                dgw.Rows[e.RowIndex].DefaultCellStyle.Font = new Font(dgw.Font, FontStyle.Bold);
+                dgw.Rows[e.RowIndex].DefaultCellStyle.Font = _BoldFont ?? (_BoldFont = new Font(dgw.Font, FontStyle.Bold));
             }
             else
             {
-                dgw.Rows[e.RowIndex].DefaultCellStyle.Font = new Font(dgw.Font, FontStyle.Regular);
+                dgw.Rows[e.RowIndex].DefaultCellStyle.Font = _RegularFont ?? (_RegularFont = new Font(dgw.Font, FontStyle.Regular));
             }
         }
 
@@ -139,6 +143,7 @@ namespace SelviNix.EvdaRo.AdvancedDrawingManager.Components
             {
                 ADMGlobal.SetupGridColumn(dgw);
             }
+            ColumnsSettings.Dispose();
         }
 
         /// <summary>
@@ -164,6 +169,7 @@ namespace SelviNix.EvdaRo.AdvancedDrawingManager.Components
                         dgw.SelectedCells[i].Value = frmSetupValue.Value;
                     }
                 }
+                frmSetupValue.Dispose();
             }
         }
 
@@ -260,6 +266,7 @@ namespace SelviNix.EvdaRo.AdvancedDrawingManager.Components
                         }
                     }
                 }
+                cDialog.Dispose();
             }
         }
 

@@ -175,6 +175,7 @@ namespace SelviNix.EvdaRo.AdvancedDrawingManager.Components
             {
                 cbLoadFileName.SelectedIndex = cbLoadFileName.Items.Add(new DrawingFilterFileInfo(od.FileName));
             }
+            od.Dispose();
         }
 
         /// <summary>
@@ -192,6 +193,7 @@ namespace SelviNix.EvdaRo.AdvancedDrawingManager.Components
             {
                 cbSaveFileName.SelectedIndex = cbSaveFileName.Items.Add(new DrawingFilterFileInfo(sd.FileName));
             }
+            sd.Dispose();
         }
     }
 }

@@ -73,6 +73,7 @@ namespace SelviNix.EvdaRo.AdvancedDrawingManager.TraceTools
                 tw.AddItem(messageInfo.ToString());
             }
             tw.ShowDialog();            
+            tw.Dispose();
         }
     }
 }

@@ -524,6 +524,10 @@ namespace SelviNix.EvdaRo.AdvancedDrawingManager.Utilities
         
         public void LoadExtproperties()
         {
+            // A second load (ClearChanges) reads every property again.
+            _iProperties.Clear();
+            _dProperties.Clear();
+            _sProperties.Clear();
             // заполняем значения
             foreach (KeyValuePair<String, DrawingColumnsInfo> kvpair in ADMGlobal.Columns)
             {
@@ -796,12 +800,12 @@ namespace SelviNix.EvdaRo.AdvancedDrawingManager.Utilities
         }
 
         /// <summary>
-        /// Values are inserted as they are; LoadFromFile reads them back from the same two
+        /// Values are escaped for XML; LoadFromFile reads them back from the same two
         /// attributes.
         /// </summary>
         public String GetXMLString()
         {
-            return String.Format("<FilterParams DrawingType=\"{0}\" Mark=\"{1}\"></FilterParams>", _DrawingType, _Mark);
+            return String.Format("<FilterParams DrawingType=\"{0}\" Mark=\"{1}\"></FilterParams>", System.Security.SecurityElement.Escape(_DrawingType), System.Security.SecurityElement.Escape(_Mark));
         }
     }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Numerics;
 using System.Text.RegularExpressions;
 using System.Threading;
 
@@ -105,9 +106,9 @@ namespace SelviNix.EvdaRo.AdvancedDrawingManager.Utilities
                 // If the characters are digits then compare the numbers.
                 if (char.IsDigit(space1[0]) && char.IsDigit(space2[0]))
                 {
-                    // A digit run above Int32.MaxValue throws OverflowException.
-                    int lengthi = Int32.Parse(str1);
-                    int lengthj = Int32.Parse(str2);
+                    // Digit runs of any length, such as a timestamp, compare by their value.
+                    BigInteger lengthi = BigInteger.Parse(str1);
+                    BigInteger lengthj = BigInteger.Parse(str2);
                     result = lengthi.CompareTo(lengthj);
                 }
                 else // Compare two strings.
