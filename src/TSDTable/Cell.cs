@@ -160,8 +160,8 @@ namespace TSDTable
                 line4.Attributes.Line.Type = LineTypes.UndefinedLine;
                 line4.Attributes.Line.Color = _DColor;
                 _Lines.Add(line4);
-                // Only CR LF pairs are removed. Line breaks are added later by SetupTextHeight.
-                Text = Text.Replace("\r\n", "");
+                // CR LF pairs part words, as spaces do. SetupTextHeight adds the line breaks later.
+                Text = Text.Replace("\r\n", " ");
                 if (_FontName == "")
                     _FontName = _TextAttribs.Font.Name;
 
@@ -190,6 +190,7 @@ namespace TSDTable
             {
                 System.Drawing.Font _font = new System.Drawing.Font(_FontName, (float)_MinFont, _RSFontStyle);
                 System.Drawing.SizeF size = Global.Graphics.MeasureString(strText, _font);
+                _font.Dispose();
                 // Stops at size 1 whether or not the text fits. Steps of 0.25 from the default 20
                 // reach 1 exactly.
                 if (MinFont == 1)

@@ -43,6 +43,7 @@ namespace TSDTable
 		{
 			_Rows = new List<Row>();
 			_Html = "";
+			_IsCalc = false;
 			if(System.Windows.Clipboard.ContainsData("HTML Format") == false)
 			{
 				System.Windows.Forms.MessageBox.Show(SelviNix.MessageErr.Буфер_омена_не_содержит_данных_в_формате_HTML.Get(), SelviNix.MessageErr.Ошибка.Get(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
@@ -176,8 +177,8 @@ namespace TSDTable
 			return true;
 		}
 		/// <summary>
-		/// Runs once per instance. Later calls, even with a new start point, keep the coordinates
-		/// from the first run.
+		/// Runs once per loaded table. Later calls, even with a new start point, keep the
+		/// coordinates from the first run.
 		/// </summary>
 		protected void CalcCoords()
 		{
@@ -224,6 +225,8 @@ namespace TSDTable
 						double _widthofcell = 0;
 						for(int j = 0; j < colscount; j++)
 						{
+							// A slot that no cell of this row or of a rowspan above fills stays empty.
+							if(cellarray[i, j] == null)continue;
 							// A cell already placed from an earlier row, because of rowspan, only
 							// adds its width, and adds it once however many columns it covers.
 							if((cellarray[i, j].Point) != null)

@@ -255,6 +255,7 @@ namespace TSDTable
 					}
 				}
 			}
+			__fnt.Dispose();
 		}
 		/// <summary>
 		/// Wraps the words to the horizontal distance between the two points; only the X
@@ -327,6 +328,7 @@ namespace TSDTable
 				textout.Insert();
 				_posy -= _measureline.Height + _FontInterval;
 			}
+			__fnt.Dispose();
 		}
 	}
 }
