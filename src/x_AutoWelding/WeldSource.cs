@@ -305,9 +305,9 @@ namespace x_AutoWelding
                             SetMid_Geometry(weld, list_table);
                             list.Add(weld);
                         }
-                        // Not an else: a polygon weld that is also all-around is added twice when
-                        // both options are on.
-                        if (WAMDWU.x_AutoWeldParams.WSourceUseAroundW && weld.AroundWeld)
+                        // A polygon weld that is also all-around is added once when both options
+                        // are on.
+                        else if (WAMDWU.x_AutoWeldParams.WSourceUseAroundW && weld.AroundWeld)
                         {
                             SetMid_Geometry(weld, list_table);
                             list.Add(weld);
@@ -609,8 +609,10 @@ namespace x_AutoWelding
                 TSM.Polygon mainPolygons = MainWeldGeometry.Polygons[0] as TSM.Polygon;
                 TSM.Polygon secondPolygons = SecondWeldGeometry.Polygons[0] as TSM.Polygon;
                 //
-                bool collision1 = CheckCollision_Polygon(weld, mainPolygons, hashtable);
-                bool collision2 = CheckCollision_Polygon(weld, secondPolygons, hashtable);
+                // The weld's keys go into a copy, which is kept only if the weld survives.
+                Hashtable weldTable = (Hashtable)hashtable.Clone();
+                bool collision1 = CheckCollision_Polygon(weld, mainPolygons, weldTable);
+                bool collision2 = CheckCollision_Polygon(weld, secondPolygons, weldTable);
                 //
                 if (collision1 || collision2)
                 {
@@ -620,6 +622,7 @@ namespace x_AutoWelding
                 {
                     mainList.Add(weld);
                     newDelList.Add(weld);
+                    hashtable = weldTable;
                 }
             }
             // Passed by ref so the caller's list is replaced by the survivors only.
@@ -627,8 +630,7 @@ namespace x_AutoWelding
         }
         /// <summary>
         /// Returns true at the first midpoint key already in hashtable, and otherwise adds each key
-        /// as it goes. Keys added before a hit stay in the table even though the weld is then
-        /// deleted.
+        /// as it goes. Keys added before a hit stay in the table, so CheckTwoInOne passes a copy.
         /// </summary>
         static bool CheckCollision_Polygon(BaseWeld w, TSM.Polygon poly, Hashtable hashtable)
         {

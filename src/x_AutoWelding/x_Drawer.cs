@@ -227,7 +227,7 @@ namespace x_AutoWelding
                     continue;
 
                 Vector normal = view.DisplayCoordinateSystem.AxisX.Cross(view.DisplayCoordinateSystem.AxisY);
-                if (x_Math.Vector.IsOrtogonal(view.ViewCoordinateSystem.AxisX, normal) || x_Math.Vector.IsOrtogonal(view.ViewCoordinateSystem.AxisY, normal))
+                if (x_Math.Vector.IsOrtogonal(view.ViewCoordinateSystem.AxisX, normal) && x_Math.Vector.IsOrtogonal(view.ViewCoordinateSystem.AxisY, normal))
                 {
                     returnList.Add(new x_View(view));
                 }

@@ -536,10 +536,10 @@ namespace x_AutoWelding
             double distance = Math.Sqrt((p1.X - p2.X) * (p1.X - p2.X) + (p1.Y - p2.Y) * (p1.Y - p2.Y));
 
             // Длинна вспомагательной линии
-            double length_dir = x_AutoWeldParams.ShopWidth * view.Ref.Attributes.Scale;
-            double height = x_AutoWeldParams.ShopWidth * view.Ref.Attributes.Scale;
+            double length_dir = x_AutoWeldParams.SiteWidth * view.Ref.Attributes.Scale;
+            double height = x_AutoWeldParams.SiteWidth * view.Ref.Attributes.Scale;
             // Ticks are spaced by height plus half a drawing unit scaled to the view, e.g.
-            // ShopWidth 1 at scale 10 gives a step of 10 + 5 = 15.
+            // SiteWidth 1 at scale 10 gives a step of 10 + 5 = 15.
             double scale = 0.5 * view.Ref.Attributes.Scale;
 
             T3D.Vector v = new T3D.Vector(p2.X - p1.X, p2.Y - p1.Y, 0);
@@ -576,7 +576,7 @@ namespace x_AutoWelding
             Symbol symbol = new Symbol(view.Ref, p1, info);
             symbol.Attributes.Color = ColorByIndex(x_AutoWeldParams.Site.ColorIndex);
             symbol.Attributes.Angle = angle;
-            symbol.Attributes.Height = 2 * x_AutoWeldParams.ShopWidth;
+            symbol.Attributes.Height = 2 * x_AutoWeldParams.SiteWidth;
 
             while (distance > 0)
             {
@@ -602,8 +602,8 @@ namespace x_AutoWelding
             double distance = Math.Sqrt((p1.X - p2.X) * (p1.X - p2.X) + (p1.Y - p2.Y) * (p1.Y - p2.Y));
 
             // Длинна вспомагательной линии
-            double length_dir = x_AutoWeldParams.ShopWidth * view.Ref.Attributes.Scale;
-            double height1 = x_AutoWeldParams.ShopWidth * view.Ref.Attributes.Scale;
+            double length_dir = x_AutoWeldParams.SiteWidth * view.Ref.Attributes.Scale;
+            double height1 = x_AutoWeldParams.SiteWidth * view.Ref.Attributes.Scale;
             // Длинна отступа между половинками чёрточки
             double scale = 0.5 * view.Ref.Attributes.Scale;
             // Длинна отступа между чёрточками 
@@ -646,7 +646,7 @@ namespace x_AutoWelding
             Symbol symbol = new Symbol(view.Ref, p1, info);
             symbol.Attributes.Color = ColorByIndex(x_AutoWeldParams.Site.ColorIndex);
             symbol.Attributes.Angle = angle;
-            symbol.Attributes.Height = 2 * x_AutoWeldParams.ShopWidth;
+            symbol.Attributes.Height = 2 * x_AutoWeldParams.SiteWidth;
 
 
             while (distance > 0)

@@ -79,6 +79,25 @@ namespace SelviNix.Tests
         }
 
         [Fact]
+        public void SiteTicksTakeTheSiteWidth()
+        {
+            using (TestModel model = new TestModel())
+            {
+                x_AutoWeldParams.SiteWidth = 3;
+                try
+                {
+                    Start("autoweld");
+                }
+                finally
+                {
+                    x_AutoWeldParams.SiteWidth = x_AutoWeldParams.ShopWidth;
+                }
+                Assert.Equal(new[] { "6" }, Marks(model.Saved, 201, "Symbol").Where(s => s.Attribute("SymbolInfo.SymbolIndex").Value == "20")
+                    .Select(s => s.Attribute("Attributes.Height").Value).Distinct());
+            }
+        }
+
+        [Fact]
         public void ClearweldsRemovesTheMarksAndLeavesTheOtherObjects()
         {
             using (TestModel model = new TestModel())
@@ -133,6 +152,7 @@ namespace SelviNix.Tests
                 // their thickness are no seam
                 XElement saved = model.Saved;
                 Assert.Equal("PolygonWeld:1-2 Weld:1-3", Welds(saved));
+                Assert.Single(x_WeldSource.ListModel);
                 XElement weld = saved.Elements("Weld").Single();
                 Assert.Equal("100 -5 400;100 -5 600 100 5 400;100 5 600 4", weld.Attribute("above").Value + " " + weld.Attribute("below").Value + " " + weld.Attribute("sizeAbove").Value);
                 Assert.Contains("Delete Weld 13", model.Printed);
