@@ -179,6 +179,7 @@ namespace SelviNix.Tests
         public void MarksSortByTheValueOfTheirNumbersHoweverLong()
         {
             Assert.True(new AdvSort().Compare("B-99999999999", "B-100000000000") < 0);
+            Assert.True(new MarkComparer().Compare("B-99999999999", "B-100000000000") < 0);
         }
 
         [Fact]

@@ -1111,9 +1111,9 @@ namespace SelviNix.EvdaRo.AdvancedDrawingManager.Utilities
                 // against a letter run goes through the text branch.
                 if (char.IsDigit(leftChars[0]) && char.IsDigit(rightChars[0]))
                 {
-                    // Numeric comparison
-                    int leftNumber = Int32.Parse(leftStr);
-                    int rightNumber = Int32.Parse(rightStr);
+                    // Numeric comparison, of digit runs of any length
+                    System.Numerics.BigInteger leftNumber = System.Numerics.BigInteger.Parse(leftStr);
+                    System.Numerics.BigInteger rightNumber = System.Numerics.BigInteger.Parse(rightStr);
 
                     result = leftNumber.CompareTo(rightNumber);
                 }
