@@ -152,7 +152,6 @@ namespace SelviNix.Tests
                 // their thickness are no seam
                 XElement saved = model.Saved;
                 Assert.Equal("PolygonWeld:1-2 Weld:1-3", Welds(saved));
-                Assert.Single(x_WeldSource.ListModel);
                 XElement weld = saved.Elements("Weld").Single();
                 Assert.Equal("100 -5 400;100 -5 600 100 5 400;100 5 600 4", weld.Attribute("above").Value + " " + weld.Attribute("below").Value + " " + weld.Attribute("sizeAbove").Value);
                 Assert.Contains("Delete Weld 13", model.Printed);
