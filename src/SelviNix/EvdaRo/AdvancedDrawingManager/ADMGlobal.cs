@@ -405,28 +405,29 @@ namespace SelviNix.EvdaRo.AdvancedDrawingManager
                 if (model == "") return "";
                 // For model path C:\M gives C:\M\ADMF\ with a trailing slash, which
                 // FilterStandartFileName relies on when appending the file name.
-                return string.Format("{0}\\{1}\\", model, "ADMF");
+                return string.Format("{0}\\{1}\\", model, Consts.FilterDir);
             }
         }
         static public string FilterStandartFileName
         {
             get
             {
-                return string.Format("{0}{1}", ModelFilterDirecory, "standart.xml");
+                return string.Format("{0}{1}", ModelFilterDirecory, Consts.FilterStandartFileName);
             }
         }
         static public string ColumnsFile
         {
             get
             {
-                return string.Format("{0}\\{1}", ModelDirectory, "ADMColumns.xml");
+                return string.Format("{0}\\{1}", ModelDirectory, Consts.ColumnFileName);
             }
         }
         static public string ColorsFile
         {
             get
             {
-                return string.Format("{0}\\{1}", ModelDirectory, "ADMColors.xml");            }
+                return string.Format("{0}\\{1}", ModelDirectory, Consts.ColorsFileName);
+            }
         }
         #endregion Pathes properties
 
