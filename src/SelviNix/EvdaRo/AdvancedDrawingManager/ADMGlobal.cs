@@ -224,7 +224,6 @@ namespace SelviNix.EvdaRo.AdvancedDrawingManager
             string xmlBody;
             string singePartString;
             string format = "<?xml version=\"1.0\" encoding=\"utf-8\"?><Properties>{0}</Properties>";
-            XmlElement root = ColumnsPD.DocumentElement;
             xmlBody = "";
             foreach (KeyValuePair<string, DrawingColumnsInfo> kv in Columns)
             {

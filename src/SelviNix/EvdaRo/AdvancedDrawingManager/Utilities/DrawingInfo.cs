@@ -609,7 +609,7 @@ namespace SelviNix.EvdaRo.AdvancedDrawingManager.Utilities
             foreach (KeyValuePair<String, DrawingDoubleProperies> kvpair in dProperties)
             {
                 if (kvpair.Value.NewValue != null)
-                    _Drawing.SetUserProperty(kvpair.Value.Name,(double)kvpair.Value.NewValue.Value);
+                    _Drawing.SetUserProperty(kvpair.Value.Name, kvpair.Value.NewValue.Value);
             }
         }
 
