@@ -19,10 +19,10 @@ namespace SelviNix.EvdaRo.AdvancedDrawingManager
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             // Init Plugin
-            AdvancedDrawingManagerPlugin plugin_1 = new AdvancedDrawingManagerPlugin();
+            AdvancedDrawingManagerPlugin plugin = new AdvancedDrawingManagerPlugin();
             // The plugin runs before the form is shown, so the form starts with its state already
             // set.
-            plugin_1.Run(false);
+            plugin.Run(false);
             // show form
             Application.Run(new AdvancedDrawingManagerForm());
         }

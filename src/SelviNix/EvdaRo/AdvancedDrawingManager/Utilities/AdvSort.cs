@@ -107,9 +107,9 @@ namespace SelviNix.EvdaRo.AdvancedDrawingManager.Utilities
                 if (char.IsDigit(space1[0]) && char.IsDigit(space2[0]))
                 {
                     // Digit runs of any length, such as a timestamp, compare by their value.
-                    BigInteger lengthi = BigInteger.Parse(str1);
-                    BigInteger lengthj = BigInteger.Parse(str2);
-                    result = lengthi.CompareTo(lengthj);
+                    BigInteger number1 = BigInteger.Parse(str1);
+                    BigInteger number2 = BigInteger.Parse(str2);
+                    result = number1.CompareTo(number2);
                 }
                 else // Compare two strings.
                 {
