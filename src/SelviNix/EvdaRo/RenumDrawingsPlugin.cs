@@ -163,13 +163,13 @@ namespace SelviNix.EvdaRo
 	                                // Field types 1 to 4 set Name or Title1 to Title3. Any other
 	                                // value writes the user attribute as a string, then an int,
 	                                // then a double, until one succeeds.
-	                                if (RDS.Default.UseFieldType == 1)
+	                                if (RDS.Default.UseFieldType == eUseFieldType.ИмяЧертежа)
 	                                    _DE.Current.Name = i_Info.NewNumber.ToString();
-	                                else if (RDS.Default.UseFieldType == 2)
+	                                else if (RDS.Default.UseFieldType == eUseFieldType.Заголовок1)
 	                                    _DE.Current.Title1 = i_Info.NewNumber.ToString();
-	                                else if (RDS.Default.UseFieldType == 3)
+	                                else if (RDS.Default.UseFieldType == eUseFieldType.Заголовок2)
 	                                    _DE.Current.Title2 = i_Info.NewNumber.ToString();
-	                                else if (RDS.Default.UseFieldType == 4)
+	                                else if (RDS.Default.UseFieldType == eUseFieldType.Заголовок3)
 	                                    _DE.Current.Title3 = i_Info.NewNumber.ToString();
 	                                else if (!_DE.Current.SetUserProperty(RDS.Default.NumberField, i_Info.NewNumber.ToString()) &&
 	                                        !_DE.Current.SetUserProperty(RDS.Default.NumberField, Convert.ToInt32((int)i_Info.NewNumber)))
@@ -203,19 +203,19 @@ namespace SelviNix.EvdaRo
         {
             try
             {
-                if (RDS.Default.UseFieldType == 1)
+                if (RDS.Default.UseFieldType == eUseFieldType.ИмяЧертежа)
                 {
                     return Convert.ToInt32(dr.Name);
                 }
-                else if (RDS.Default.UseFieldType == 2)
+                else if (RDS.Default.UseFieldType == eUseFieldType.Заголовок1)
                 {
                     return Convert.ToInt32(dr.Title1);
                 }
-                else if (RDS.Default.UseFieldType == 3)
+                else if (RDS.Default.UseFieldType == eUseFieldType.Заголовок2)
                 {
                     return Convert.ToInt32(dr.Title2);
                 }
-                else if (RDS.Default.UseFieldType == 4)
+                else if (RDS.Default.UseFieldType == eUseFieldType.Заголовок3)
                 {
                     return Convert.ToInt32(dr.Title3);
                 }
