@@ -40,12 +40,12 @@ namespace SelviNix.Controls
 			 // pixels past it; a 16-pixel image puts text at x = 21.
 			 grf.DrawImage(item.Image,e.Bounds.X,e.Bounds.Y,item.Image.Width,e.Bounds.Height);
               grf.DrawString(item.Text, e.Font,Brushes.Black, 
-              new RectangleF(item.Image.Width + 5, e.Bounds.Y, e.Bounds.Width - item.Image.Width - 5, (float)e.Bounds.Height));
+              new RectangleF(item.Image.Width + 5, e.Bounds.Y, e.Bounds.Width - item.Image.Width - 5, e.Bounds.Height));
              }
             else
             { 
                 grf.DrawString(item.Text, e.Font,Brushes.Black, 
-              new RectangleF(5, e.Bounds.Y, e.Bounds.Width - 5, (float)e.Bounds.Height));
+              new RectangleF(5, e.Bounds.Y, e.Bounds.Width - 5, e.Bounds.Height));
 
               
             }

@@ -172,8 +172,8 @@ namespace SelviNix.EvdaRo
 	                                else if (RDS.Default.UseFieldType == eUseFieldType.Заголовок3)
 	                                    _DE.Current.Title3 = i_Info.NewNumber.ToString();
 	                                else if (!_DE.Current.SetUserProperty(RDS.Default.NumberField, i_Info.NewNumber.ToString()) &&
-	                                        !_DE.Current.SetUserProperty(RDS.Default.NumberField, Convert.ToInt32((int)i_Info.NewNumber)))
-	                                        _DE.Current.SetUserProperty(RDS.Default.NumberField, Convert.ToDouble((int)i_Info.NewNumber));
+	                                        !_DE.Current.SetUserProperty(RDS.Default.NumberField, (int)i_Info.NewNumber))
+	                                        _DE.Current.SetUserProperty(RDS.Default.NumberField, (double)i_Info.NewNumber);
 	                                _DE.Current.Modify();
 	                                // The written number is the one a later Apply finds.
 	                                i_Info.OldNumber = (int)i_Info.NewNumber;
