@@ -13,8 +13,7 @@ namespace SelviNix.EvdaRo
     {
         private static bool CheckModelConnectionStatus()
         {
-            Model model = new Model();
-            return model.GetConnectionStatus();
+            return new Model().GetConnectionStatus();
         }
 
         private static bool CheckDrawingConnectionStatus()

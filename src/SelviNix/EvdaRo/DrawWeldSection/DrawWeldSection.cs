@@ -326,8 +326,7 @@ namespace SelviNix.EvdaRo.DrawWeldSection
 
         public SymbolInfo GetSymbolInfo()
         {
-            SymbolInfo symbInfo = new SymbolInfo(UProperties.Default.SymbolFile, GetSymbolIndex());
-            return symbInfo;
+            return new SymbolInfo(UProperties.Default.SymbolFile, GetSymbolIndex());
         }
 
         #endregion

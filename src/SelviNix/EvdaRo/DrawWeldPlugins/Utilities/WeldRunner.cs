@@ -485,8 +485,7 @@ namespace SelviNix.EvdaRo.DrawWeldPlugins.Utilities
         /// <returns></returns>
         public Tekla.Structures.Drawing.SymbolInfo GetSymbolInfo()
         {
-            Tekla.Structures.Drawing.SymbolInfo symbolInfo = new SymbolInfo(UProperties.Default.SymbolFile, GetSymbolIndex());
-            return symbolInfo;
+            return new SymbolInfo(UProperties.Default.SymbolFile, GetSymbolIndex());
         }
 
         /// <summary>
