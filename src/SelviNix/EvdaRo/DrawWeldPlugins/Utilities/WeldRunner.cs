@@ -787,7 +787,7 @@ namespace SelviNix.EvdaRo.DrawWeldPlugins.Utilities
                 {
                     // _EquationLine here is the one GetSymPoints built for this same segment, so
                     // GetSymPoints must run before this line.
-                    sym.Attributes.Angle = _EquationLine.GAngle + GetAngleCoef() + 0;
+                    sym.Attributes.Angle = _EquationLine.GAngle + GetAngleCoef();
                 }
             }
 
