@@ -222,7 +222,7 @@ namespace SelviNix.EvdaRo
                 else
                 {
                     string i_UP = "";
-                    int i_Up = 0;
+                    int i_UPInt = 0;
                     double i_UPDouble = 0d;
                     // The user attribute is tried as a string, then an int, then a double. A
                     // double is rounded by Convert.ToInt32, so 12.5 becomes 12.
@@ -230,9 +230,9 @@ namespace SelviNix.EvdaRo
                     {
                         return Convert.ToInt32(i_UP);
                     }
-                    else if (dr.GetUserProperty(RDS.Default.NumberField, ref i_Up))
+                    else if (dr.GetUserProperty(RDS.Default.NumberField, ref i_UPInt))
                     {
-                        return i_Up;
+                        return i_UPInt;
                     }
                     else if (dr.GetUserProperty(RDS.Default.NumberField, ref i_UPDouble))
                     {
