@@ -285,7 +285,7 @@ namespace TSDTable
 			{
 				try
 				{
-					Point _bp = GetPointList();
+					Point _bp = GetPoint();
 					DrawInDrawing(_bp);
 				}
 				catch (Exception ex)
@@ -344,7 +344,7 @@ namespace TSDTable
 			}
 		}
 
-		public Point GetPointList()
+		public Point GetPoint()
 		{
 			Point point1;
 			Picker picker = _DrawingHandler.GetPicker();

@@ -120,8 +120,8 @@ namespace TSDTable
 						try
 						{
 							if(withscale == true)
-							  DrawText(GetPointList(SelviNix.MessageComm.Начальная_точка_для_вставки_текста.Get()),GetPointList(SelviNix.MessageComm.Точка_для_определения_ширины_текста.Get()));
-							else DrawTextSimple(GetPointList(SelviNix.MessageComm.Начальная_точка_для_вставки_текста.Get()));
+							  DrawText(GetPoint(SelviNix.MessageComm.Начальная_точка_для_вставки_текста.Get()),GetPoint(SelviNix.MessageComm.Точка_для_определения_ширины_текста.Get()));
+							else DrawTextSimple(GetPoint(SelviNix.MessageComm.Начальная_точка_для_вставки_текста.Get()));
 						}
 						catch (Exception ex)
 						{
@@ -167,7 +167,7 @@ namespace TSDTable
 		{
 			return _DrawingHandler.GetConnectionStatus();
 		}
-		public Point GetPointList(string mes)
+		public Point GetPoint(string mes)
 		{
 			Point point1;
 			Picker picker = _DrawingHandler.GetPicker();

@@ -97,7 +97,7 @@ namespace SelviNix.Tests
             {
                 TextOut to = new TextOut("Arial", 0, 1, 10, 1);
                 Environment.SetEnvironmentVariable("STANDIN_PICKS", "0 50");
-                to.BeginPoint = to.GetPointList("");
+                to.BeginPoint = to.GetPoint("");
                 to.EndPoint = new Point(1.5 * TSDTable.Global.Graphics.MeasureString("abcdefgh", new Font("Arial", 10)).Width, 50);
                 to.SourceText = "abcdefgh bcdefghi cdefghij defghijk";
                 to.Run(false, true);
