@@ -182,7 +182,7 @@ namespace TSDTable
         public void SetupTextHeight(bool afinal)
         {
             string strTextOrig = Text;
-            bool? brk = false;
+            bool brk = false;
             string strText = strTextOrig;
             int LineCount = 1;
             char[] delimiterChars = { ' '};

@@ -94,7 +94,7 @@ namespace TSDTable
 						{
 							if(subitem.Name.ToLower() == "td" || subitem.Name.ToLower() == "th")
 							{
-								Cell _cell = new Cell(subitem.InnerText, _row, (Cell)null, 0, 0, 1, 1);
+								Cell _cell = new Cell(subitem.InnerText, _row, null, 0, 0, 1, 1);
 								_row.Cells.Add(_cell);
 								foreach(var attr in subitem.Attributes)
 								{
