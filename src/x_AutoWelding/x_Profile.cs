@@ -104,13 +104,13 @@ namespace x_AutoWelding
             {
                 return 0;
             }
-            double W = 0;
-            double H = 0;
-            part.GetReportProperty("PROFILE.HEIGHT", ref W);
-            part.GetReportProperty("PROFILE.WIDTH", ref H);
-            if (W < H)
-                return W;
-            return H;
+            double height = 0;
+            double width = 0;
+            part.GetReportProperty("PROFILE.HEIGHT", ref height);
+            part.GetReportProperty("PROFILE.WIDTH", ref width);
+            if (height < width)
+                return height;
+            return width;
         }
     }
 }
