@@ -252,7 +252,7 @@ namespace x_AutoWelding
             /// <summary>
             /// Set only for contour plates and 0 for every other part.
             /// </summary>
-            public double PLt;
+            public double PlateThickness;
             public TSG.AABB Box;
             //---
             #region constructors
@@ -261,7 +261,7 @@ namespace x_AutoWelding
                 Part = prt;
                 Part.GetReportProperty("VOLUME_NET", ref Volume);
                 if (Part is ContourPlate)
-                    PLt = x_Profile.GetPlateThickness(Part);
+                    PlateThickness = x_Profile.GetPlateThickness(Part);
                 //
                 TSM.Solid solid = prt.GetSolid();
                 TSG.Point min = x_New.Point(solid.MinimumPoint);
@@ -566,7 +566,7 @@ namespace x_AutoWelding
                 // For a plate secondary, the length of the weld's AxisX must reach the plate
                 // thickness plus Eps. For a 10 mm plate, any value below 10 + Eps is rejected.
                 double leng = x_Math.Vector.Length(cs.AxisX);
-                if (leng < second.PLt + x_Const.Eps)
+                if (leng < second.PlateThickness + x_Const.Eps)
                     return false;
             }
             //
