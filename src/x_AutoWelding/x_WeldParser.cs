@@ -273,7 +273,7 @@ namespace x_AutoWelding
             x_Profile.Type type2 = x_Profile.GetProfileType(part2);
             double thickness1 = x_Profile.GetThickness(part1, type1);
             double thickness2 = x_Profile.GetThickness(part2, type2);
-            int min = 0;
+            int index = 0;
             if (x_AutoWeldParams.TableType == x_TableType.tMax)
             {
                 // When the two thicknesses are equal, neither check fires, so the lookup runs
@@ -287,7 +287,7 @@ namespace x_AutoWelding
                     return "";
                 }
                 // The cast cuts off the fraction, e.g. 11.8 and 16.4 give index 16.
-                min = (int)Math.Max(thickness1, thickness2);
+                index = (int)Math.Max(thickness1, thickness2);
 
             }
             if (x_AutoWeldParams.TableType == x_TableType.tMin)
@@ -300,14 +300,14 @@ namespace x_AutoWelding
                 {
                     return "";
                 }
-                // If TableType is neither tMax nor tMin, min stays 0 and Table[0] is used.
-                min = (int)Math.Min(thickness1, thickness2);
+                // If TableType is neither tMax nor tMin, index stays 0 and Table[0] is used.
+                index = (int)Math.Min(thickness1, thickness2);
 
             }
             // A part thicker than the table reaches uses the table's last size.
-            min = Math.Min(min, x_AutoWeldParams.Table.Length - 1);
+            index = Math.Min(index, x_AutoWeldParams.Table.Length - 1);
 
-            string resultSize = x_AutoWeldParams.Table[min].ToString();
+            string resultSize = x_AutoWeldParams.Table[index].ToString();
             // In tmOutput mode a size typed on the weld that differs from AutoSizeText wins over
             // the table value. Only a weld still carrying AutoSizeText gets the table size.
             if (x_AutoWeldParams.AutoSizeType == x_AutoSizeType.Value && x_AutoWeldParams.AutoSizeText.ToString() != wsize)
