@@ -308,7 +308,7 @@ namespace x_AutoWelding
             index = Math.Min(index, x_AutoWeldParams.Table.Length - 1);
 
             string resultSize = x_AutoWeldParams.Table[index].ToString();
-            // In tmOutput mode a size typed on the weld that differs from AutoSizeText wins over
+            // In Value mode a size typed on the weld that differs from AutoSizeText wins over
             // the table value. Only a weld still carrying AutoSizeText gets the table size.
             if (x_AutoWeldParams.AutoSizeType == x_AutoSizeType.Value && x_AutoWeldParams.AutoSizeText.ToString() != wsize)
             {
