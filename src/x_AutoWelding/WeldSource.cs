@@ -570,8 +570,7 @@ namespace x_AutoWelding
                     return false;
             }
             //
-            TSM.ModelObject ModelObject = w.MainObject as TSM.ModelObject;
-            TSM.Part main_part = ModelObject as TSM.Part;
+            TSM.Part main_part = w.MainObject as TSM.Part;
             TSM.Solid main_solid = main_part.GetSolid();
             //
             double d = 20;
