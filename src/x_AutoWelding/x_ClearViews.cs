@@ -55,7 +55,7 @@ namespace x_AutoWelding
 
             // Integer division gives the step reported per view, e.g. a maximum of 100 over 3
             // views gives 33.
-            int progressMin = progresMax / doe.GetSize();
+            int progressStep = progresMax / doe.GetSize();
 
             while (doe.MoveNext())
             {
@@ -113,7 +113,7 @@ namespace x_AutoWelding
                             }
                         }
                     }
-                    worker.ReportProgress(progressMin);
+                    worker.ReportProgress(progressStep);
                 }
             }
             return "";
